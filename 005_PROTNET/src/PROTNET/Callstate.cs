@@ -1,0 +1,9 @@
+using System;
+
+namespace ProtocolsNet {
+
+	[CLSCompliant(true)]
+	public abstract class IApplication {
+		public abstract void MessageReceived();
+	}
+}
