@@ -72,10 +72,10 @@ namespace Logging
 
         public void startNewLog()
         {
-            logFilename = System.Windows.Forms.Application.StartupPath + "\\log";
+            logFilename = Path.Combine(System.Windows.Forms.Application.StartupPath, "log");
 
             System.IO.Directory.CreateDirectory(logFilename);
-            logFilename += "\\" + System.DateTime.Now.Year + "." + System.DateTime.Now.Month.ToString("00") + "."
+            logFilename += Path.DirectorySeparatorChar.ToString() + System.DateTime.Now.Year + "." + System.DateTime.Now.Month.ToString("00") + "."
              + System.DateTime.Now.Day.ToString("00") + "_" + System.DateTime.Now.Hour.ToString("00") + "."
              + System.DateTime.Now.Minute.ToString("00") + "." + System.DateTime.Now.Second.ToString("00");
         }
@@ -85,7 +85,7 @@ namespace Logging
             logFilename = logPath;
 
             System.IO.Directory.CreateDirectory(logFilename);
-            logFilename += "\\" + System.DateTime.Now.Year + "." + System.DateTime.Now.Month.ToString("00") + "."
+            logFilename += Path.DirectorySeparatorChar.ToString() + System.DateTime.Now.Year + "." + System.DateTime.Now.Month.ToString("00") + "."
              + System.DateTime.Now.Day.ToString("00") + "_" + System.DateTime.Now.Hour.ToString("00") + "."
              + System.DateTime.Now.Minute.ToString("00") + "." + System.DateTime.Now.Second.ToString("00");
         }

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GUITools;
+using Logging;
+using Xunit;
+
+public class LibraryTests
+{
+    class ThreadLabel : Label
+    {
+        public int SetOnThread;
+        public override string Text
+        {
+            get { return base.Text; }
+            set { SetOnThread = Thread.CurrentThread.ManagedThreadId; base.Text = value; }
+        }
+    }
+
+    [Fact]
+    public void ControlWrapperRunsWorkerCallOnTheControlsThread()
+    {
+        ThreadLabel label = null;
+        int uiThread = 0;
+        var ready = new ManualResetEvent(false);
+        Form form = null;
+        var ui = new Thread(() =>
+        {
+            uiThread = Thread.CurrentThread.ManagedThreadId;
+            form = new Form();
+            label = new ThreadLabel();
+            form.Controls.Add(label);
+            form.Load += delegate { ready.Set(); };
+            Application.Run(form);
+        });
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
+        Assert.True(ready.WaitOne(20000));
+
+        Label wrapped = ControlWrapper<Label>.Create(label);
+        wrapped.Text = "from worker";
+
+        Assert.Equal("from worker", wrapped.Text);
+        Assert.Equal(uiThread, label.SetOnThread);
+        Assert.NotEqual(uiThread, Thread.CurrentThread.ManagedThreadId);
+        ControlWrapper<Form>.Create(form).Close();
+        ui.Join(20000);
+    }
+
+    [Fact]
+    public void LogBinFileDecryptsToTheWrittenText()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "LogTest" + Guid.NewGuid().ToString("N"));
+        Log.Instance.startNewLog(folder);
+        Log.Instance.writeLine("line one");
+        Log.Instance.WriteBinFile();
+
+        string bin = Directory.GetFiles(folder, "*.bin").Single();
+        Assert.EndsWith("line one\r\n", Log.Instance.DecryptBinaryFile(bin));
+        Assert.NotEqual(File.ReadAllBytes(bin).Take(8), System.Text.Encoding.ASCII.GetBytes("line one"));
+    }
+
+    [Fact]
+    public void KonstantenTablesGiveTheTextForAValue()
+    {
+        Assert.Equal("Volt", Konstanten.Einheiten.Single(e => e.Konstanten_Wert == 0x15).DB_Text);
+        Assert.Equal("Milli", Konstanten.Dezimale.Single(d => d.Konstanten_Wert == -3).DB_Text);
+        Assert.Equal("f32", Konstanten.DatentypenInC[7]);
+    }
+}
