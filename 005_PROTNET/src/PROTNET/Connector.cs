@@ -13,6 +13,14 @@ namespace ProtocolsNet {
         public IApplication m_Application; // unser .NET-Application
         public Verbindungsfabrik m_VerbindungsFabrik; // unsere .NET-Verbindungsfabrik
 
+        public unsafe Verbindung(Verbindungsfabrik fabrik, IDictionary config)
+        {
+            m_VerbindungsFabrik = fabrik;
+            m_config = config;
+            m_Verbindung = Module1.OpenVerbindung(fabrik.m_Fabrik, config);
+            if (RootVerbindung == null)
+                RootVerbindung = this;
+        }
 
         public void SetApplication(IApplication application)
         {

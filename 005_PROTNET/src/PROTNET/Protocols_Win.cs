@@ -7,127 +7,127 @@ using System.Security;
 
 internal partial class Module1
 {
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "??4exception@@QAEAAV0@ABV0@@Z", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe NativeStandard.exception* AssignException(NativeStandard.exception* p0, NativeStandard.exception* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "??1exception@@UAE@XZ", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyException(NativeStandard.exception* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* Allocate(uint p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CloseHandle(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReleaseMutex(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* CreateMutexA(_SECURITY_ATTRIBUTES* p0, int p1, sbyte* p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ResetEvent(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FreeEventHandle(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* CreateEventA(_SECURITY_ATTRIBUTES* p0, int p1, int p2, sbyte* p3);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetEvent(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint WaitForSingleObject(void* p0, uint p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* malloc(uint p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void free(void* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* AllocateRaw(uint p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyContainerBase(NativeStandard._Container_base0* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FreeNativeString(sbyte* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FreeNativeBuffer(sbyte* p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "??0exception@@QAE@ABQBD@Z", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe NativeStandard.exception* ConstructException(NativeStandard.exception* p0, sbyte** p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int InterlockedExchange(int* p0, int p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetTickCount();
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "_stricmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int stricmp(sbyte* p0, sbyte* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int PurgeComm(void* p0, uint p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetLastError();
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetCommState(void* p0, _DCB* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetCommState(void* p0, _DCB* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WaitCommEvent(void* p0, uint* p1, _OVERLAPPED* p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ClearCommError(void* p0, uint* p1, _COMSTAT* p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte* strpbrk(sbyte* p0, sbyte* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint strtoul(sbyte* p0, sbyte** p1, int p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int strtol(sbyte* p0, sbyte** p1, int p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int strncmp(sbyte* p0, sbyte* p1, uint p2);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe double strtod(sbyte* p0, sbyte** p1);
 
 	internal unsafe static void* AllocateMemory(Protocols.OS_Windows* c, int size)

@@ -32,6 +32,28 @@ namespace ProtocolsNet {
                 return m_Verbindung;
             }
         }
+
+        public override IMessage Invoke(IMessage msg) {
+            IMethodCallMessage call = (IMethodCallMessage)msg;
+            System.Reflection.MethodInfo methode = (System.Reflection.MethodInfo)call.MethodBase;
+            CallMethod callMethod = (CallMethod)Attribute.GetCustomAttribute(methode, typeof(CallMethod));
+            if (callMethod == null)
+                return new ReturnMessage(new NotSupportedException(methode.Name), call);
+            try {
+                string fehler;
+                object ergebnis;
+                unsafe {
+                    ergebnis = Module1.CallVerbindung(m_Verbindung.m_Verbindung, callMethod.Method, call.Args, out fehler);
+                }
+                if (fehler != null)
+                    return new ReturnMessage(new Exception(fehler), call);
+                if (ergebnis != null && !methode.ReturnType.IsInstanceOfType(ergebnis))
+                    ergebnis = Module1.ConvertVariantType(ergebnis.GetType(), methode.ReturnType, ergebnis);
+                return new ReturnMessage(ergebnis, null, 0, call.LogicalCallContext, call);
+            } catch (Exception e) {
+                return new ReturnMessage(e, call);
+            }
+        }
     }
 
     [CLSCompliant(true)]

@@ -103,6 +103,14 @@ namespace ProtocolsNet
             return (UInt64)data; 
         }
 
+        public virtual Single ToSingle(IFormatProvider provider) { 
+            return (Single)data; 
+        }
+
+        public virtual Double ToDouble(IFormatProvider provider) { 
+            return (Double)data; 
+        }
+
         public virtual Decimal ToDecimal(IFormatProvider provider) { 
             throw new InvalidCastException("Unknown32Data cannot be casted to decimal");
         }
