@@ -62,7 +62,6 @@ namespace PMUvis
             this.dgv_AnwesenheitsArray.Name = "dgv_AnwesenheitsArray";
             this.dgv_AnwesenheitsArray.ReadOnly = true;
             this.dgv_AnwesenheitsArray.RowHeadersVisible = false;
-            this.dgv_AnwesenheitsArray.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             // 
             // Col_UssAddress
             // 
@@ -89,6 +88,7 @@ namespace PMUvis
             this.Col_BusB.Name = "Col_BusB";
             this.Col_BusB.ReadOnly = true;
             this.Col_BusB.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.dgv_AnwesenheitsArray.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             // 
             // refreshButton
             // 

@@ -5,11 +5,10 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using PMUvis.GlobalResources;
 using PMUvis.src.GUI;
-using PMUvis.src.Constants;
+using USS = TitanConnection.USS;
 using TitanConnection.Doc;
 using TitanConnection.USS;
 using System.Threading;
-using PMUvis.src.Interfaces;
 
 namespace PMUvis
 {
@@ -55,8 +54,8 @@ namespace PMUvis
     {
       InitializeComponent();
 
-      chart.ChartAreas[0].AxisX.Title = "                     " + GUIresources.Angle;
-      chart.ChartAreas[0].AxisY.Title = "                   " + GUIresources.Current;
+      chart.ChartAreas[0].AxisX.Title = "                     " + GUIresources.Current;
+      chart.ChartAreas[0].AxisY.Title = "                   " + GUIresources.Angle;
       chart.ChartAreas[0].AxisY.Minimum = -yRange;
       chart.ChartAreas[0].AxisY.Maximum = yRange;
 
@@ -76,6 +75,7 @@ namespace PMUvis
       currentValuesWorker.ProgressChanged += new ProgressChangedEventHandler(CurrentValuesWorker_ProgressChanged);
       currentValuesWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(CurrentValuesWorker_RunWorkerCompleted);
       currentValuesWorker.RunWorkerAsync();
+      FormClosing += (sender, e) => currentValuesWorker.CancelAsync();
     }
     #endregion Constructor
 

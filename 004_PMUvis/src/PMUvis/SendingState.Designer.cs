@@ -56,7 +56,6 @@ namespace PMUvis
             this.dgvResponses.Name = "dgvResponses";
             this.dgvResponses.ReadOnly = true;
             this.dgvResponses.RowHeadersVisible = false;
-            this.dgvResponses.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             // 
             // statusStrip1
             // 
@@ -103,6 +102,7 @@ namespace PMUvis
             this.Col_BusB.Name = "Col_BusB";
             this.Col_BusB.ReadOnly = true;
             this.Col_BusB.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.dgvResponses.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
             // 
             // SendingState
             // 

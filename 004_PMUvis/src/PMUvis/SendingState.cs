@@ -101,6 +101,7 @@ namespace PMUvis
                     }
                 }
             }
+            this.dgvResponses.Invalidate();
         }
 
         private double CalcultateSendingProgress(uint[][] data)

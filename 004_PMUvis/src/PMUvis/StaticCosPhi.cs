@@ -15,6 +15,7 @@ namespace PMUvis
             {
                 nudStaticPhaseShift.Value = Convert.ToInt16(Device.Instance.Server.GetParameter(1166, 0)) / 100m;
                 AdjustStaticCos(nudStaticPhaseShift.Value);
+                AdjustCheckboxes(nudStaticPhaseShift.Value);
             }
             catch (Exception e)
             {

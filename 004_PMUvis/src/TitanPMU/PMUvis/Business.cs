@@ -3,7 +3,6 @@ using System.Collections;
 using TitanConnection;
 using TitanConnection.USS;
 using TitanConnection.Doc;
-using PROT;
 using Logging;
 
 namespace PMUvis

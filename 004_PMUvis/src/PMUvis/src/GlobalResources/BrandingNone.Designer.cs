@@ -11,14 +11,14 @@ namespace PMUvis.GlobalResources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class BrandingNone {
+    internal class Branding {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal BrandingNone() {
+        internal Branding() {
         }
         
         /// <summary>
@@ -28,7 +28,7 @@ namespace PMUvis.GlobalResources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PMUvis.GlobalResources.BrandingNone", typeof(BrandingNone).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PMUvis.GlobalResources.BrandingNone", typeof(Branding).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -70,6 +70,12 @@ namespace PMUvis.GlobalResources {
         internal static string ConnectTitle {
             get {
                 return ResourceManager.GetString("ConnectTitle", resourceCulture);
+            }
+        }
+
+        internal static string DeviceName {
+            get {
+                return ResourceManager.GetString("DeviceName", resourceCulture);
             }
         }
     }

@@ -1,0 +1,7 @@
+namespace PMUvis.GlobalResources
+{
+    internal static class Constants
+    {
+        internal const string TestFunction = "DORBETEC.PORTAL_Testfunktion";
+    }
+}
