@@ -7,6 +7,8 @@ using GUITools;
 using Logging;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class LibraryTests
 {
     class ThreadLabel : Label

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Concurrent;
+using System.Drawing;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PMUvis;
+using PmuDevice;
+using TitanConnection;
+using TitanConnection.USS;
+using Xunit;
+
+// The reactive power and portal screens (and SendingState after a send) against the device stand-in on 127.0.0.1.
+[Collection("Device")]
+public class FormsTests
+{
+    const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    // Runs the forms' BackgroundWorker completions on the test thread (Mono's WindowsFormsSynchronizationContext
+    // posts to the thread that first used it).
+    class Pump : SynchronizationContext
+    {
+        readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
+        public override void Post(SendOrPostCallback d, object state) { queue.Enqueue(() => d(state)); }
+        public void Run() { Action a; while (queue.TryDequeue(out a)) a(); }
+    }
+
+    readonly Pump pump = new Pump();
+
+    void WithDevice(Action<PmuServer> body)
+    {
+        SynchronizationContext previous = SynchronizationContext.Current;
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
+        WindowsFormsSynchronizationContext.AutoInstall = false;
+        SynchronizationContext.SetSynchronizationContext(pump);
+        PmuServer pmu = new PmuServer(0, "PMU-FWP-4-0");
+        pmu.Start();
+        try
+        {
+            ConnectionManager.Instance.UseCom = 0;
+            ConnectionManager.Instance.IpAddress = 0x7F000001;
+            ConnectionManager.Instance.IpPort = pmu.Port;
+            Device.Instance.ConnectTheFirstTime(true);
+            body(pmu);
+        }
+        finally
+        {
+            pmu.Stop();
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(previous);
+            Thread.CurrentThread.CurrentCulture = culture; // SendingState sets the thread's culture
+            Thread.CurrentThread.CurrentUICulture = uiCulture;
+        }
+    }
+
+    void WaitWhile(Func<bool> condition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (condition() && DateTime.Now < end)
+        {
+            pump.Run();
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Assert.False(condition());
+    }
+
+    static object Get(object o, string field) { return o.GetType().GetField(field, Private).GetValue(o); }
+
+    static void Call(object o, string method, params object[] args) { o.GetType().GetMethod(method, Private).Invoke(o, args); }
+
+    static T Find<T>(Form form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
+
+    // Presses a send button whose handler shows SendingState modally; closes SendingState once it reports the end.
+    SendingState SendAndFollow(Form form, string handler)
+    {
+        SendingState seen = null;
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        DateTime end = DateTime.Now.AddSeconds(60);
+        timer.Tick += (s, e) =>
+        {
+            pump.Run();
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open is SendingState state && ((bool)Get(state, "sendingCompleted") || DateTime.Now > end))
+                {
+                    timer.Stop();
+                    seen = state;
+                    state.Close();
+                    break;
+                }
+            }
+        };
+        timer.Start();
+        Call(form, handler, null, EventArgs.Empty);
+        timer.Stop();
+        Assert.NotNull(seen);
+        Assert.True((bool)Get(seen, "sendingCompleted"));
+        return seen;
+    }
+
+    // SendingState parsed the stand-in's PMU_SendingResult: P430/P432 presence 1 = ok (green), 2 = fault (red).
+    static void AssertSendingResult(SendingState state)
+    {
+        DataGridView grid = (DataGridView)Get(state, "dgvResponses");
+        Assert.Equal(Color.Green, grid[1, 1].Style.BackColor);
+        Assert.Equal(Color.Red, grid[1, 7].Style.BackColor);
+        Assert.Equal(Color.Red, grid[2, 4].Style.BackColor);
+        Assert.Equal(Color.White, grid[2, 5].Style.BackColor);
+        Assert.Equal(100, ((ToolStripProgressBar)Get(state, "pbSendingState")).Value);
+    }
+
+    [Fact]
+    public void ReactivePowerInterfaceSendsItsFourValues()
+    {
+        WithDevice(pmu =>
+        {
+            ReactivePowerInterface form = new ReactivePowerInterface();
+            form.Show();
+            WaitWhile(() => !Find<Button>(form, "buSend").Enabled);
+            Assert.Equal(100m, Find<NumericUpDown>(form, "nudGradient").Value);
+            Assert.Equal(20m, Find<NumericUpDown>(form, "nudUpperCurrent").Value);
+            WaitWhile(() => Find<TextBox>(form, "tbActualCurrent").Text == string.Empty);
+
+            Find<NumericUpDown>(form, "nud_CosPhiFix").Value = 250;
+            Find<NumericUpDown>(form, "nudGradient").Value = -12;
+            Find<NumericUpDown>(form, "nudUpperCurrent").Value = 18;
+            Find<NumericUpDown>(form, "nudLowerCurrent").Value = 5;
+            Find<Button>(form, "buSend").PerformClick();
+            WaitWhile(() => !form.IsDisposed); // closes once written
+
+            Assert.Equal(250, Convert.ToInt32(pmu.GetValue(1238, 0)));
+            Assert.Equal(-12, Convert.ToInt32(pmu.GetValue(1239, 0)));
+            Assert.Equal(18000, Convert.ToInt32(pmu.GetValue(1232, 0)));
+            Assert.Equal(5000, Convert.ToInt32(pmu.GetValue(1233, 0)));
+        });
+    }
+
+    [Fact]
+    public void PowerCharacteristicCurveSendsElevenPhaseShifts()
+    {
+        WithDevice(pmu =>
+        {
+            int[] rated = new int[11];
+            for (int i = 0; i <= 10; i++)
+            {
+                rated[i] = i * 10;
+            }
+            CharacteristicCurve form = new CharacteristicCurve("Power", "Rated power", 1168, rated,
+                "DORBETEC.PMU_SendPhaseAngleOverPowerTable\n", "P/Pn", 0, 0.1);
+            form.Show();
+            NumericUpDown[] shifts = (NumericUpDown[])Get(form, "nudPhaseShift");
+            WaitWhile(() => shifts[10].Value == 0);
+            Assert.Equal(-18.19m, shifts[10].Value);
+            Assert.Equal(1, ((ComboBox[])Get(form, "cboType"))[10].SelectedIndex); // leading
+
+            for (int i = 0; i <= 10; i++)
+            {
+                shifts[i].Value = 5 - i;
+            }
+            AssertSendingResult(SendAndFollow(form, "SendToAllInvertersButton_Click"));
+            for (int i = 0; i <= 10; i++)
+            {
+                Assert.Equal((5 - i) * 100, Convert.ToInt32(pmu.GetValue(1168, i)));
+            }
+        });
+    }
+
+    [Fact]
+    public void StaticCosPhiSendsThePhaseShift()
+    {
+        WithDevice(pmu =>
+        {
+            pmu.SetValue(1166, 0, -500);
+            StaticCosPhi form = new StaticCosPhi();
+            Assert.Equal(-5m, Find<NumericUpDown>(form, "nudStaticPhaseShift").Value);
+            Assert.True(Find<RadioButton>(form, "rbCapacitive").Checked);
+
+            Find<NumericUpDown>(form, "nudStaticPhaseShift").Value = 12.5m;
+            Assert.True(Find<RadioButton>(form, "rbInductive").Checked);
+            Assert.Equal(Math.Cos(12.5 * Math.PI / 180), Convert.ToDouble(Find<MaskedTextBox>(form, "mtbStaticCosPhi").Text), 9);
+            form.Show();
+            AssertSendingResult(SendAndFollow(form, "SendToAllInvertersButton_Click"));
+            Assert.Equal(1250, Convert.ToInt32(pmu.GetValue(1166, 0)));
+        });
+    }
+
+    [Fact]
+    public void OperatingModeSendsTheMode()
+    {
+        WithDevice(pmu =>
+        {
+            pmu.SetValue(1164, 0, 4);
+            OperatingMode form = new OperatingMode();
+            form.Show();
+            Assert.True(Find<RadioButton>(form, "rbVoltageCharacteristic").Checked);
+
+            Find<RadioButton>(form, "rbPowerCharacteristic").Checked = true;
+            SendAndFollow(form, "SendToAllInverters_Click");
+            Assert.Equal(3, Convert.ToInt32(pmu.GetValue(1164, 0)));
+        });
+    }
+
+    [Fact]
+    public void PortalForwardingWritesIntervalDnsAndSendsConfiguration()
+    {
+        WithDevice(pmu =>
+        {
+            ConfigureInverterPortal form = new ConfigureInverterPortal(false);
+            ComboBox interval = Find<ComboBox>(form, "cbInterval");
+            Call(form, "loadingWorker_DoWork", null, null);
+            Assert.Equal("15", interval.Items[interval.Items.IndexOf(((int)Get(form, "interval") / 60).ToString())]);
+            Assert.Equal("192.168.0.1", (string)Get(form, "dnsIp"));
+
+            interval.SelectedItem = "60";
+            form.GetType().GetField("interval", Private).SetValue(form, Convert.ToInt32(interval.SelectedItem));
+            Find<IPAdressField>(form, "IPAF_DnsServer").Address = "10.0.0.53";
+            Call(form, "SavingWorker_DoWork", null, null);
+            Assert.Equal(3600, Convert.ToInt32(pmu.GetValue(1212, 0)));
+            Assert.Equal(new[] { 10, 0, 0, 53 }, Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => Convert.ToInt32(pmu.GetValue(416, i))));
+
+            Call(form, "sendConfigWorker_DoWork", null, null);
+            Assert.Equal(1, Convert.ToInt32(pmu.GetValue(472, 0)));
+            form.Dispose();
+        });
+    }
+}

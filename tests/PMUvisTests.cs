@@ -1,0 +1,180 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using PMUvis;
+using PMUvis.GlobalResources;
+using PmuDevice;
+using TitanConnection;
+using TitanConnection.Doc;
+using TitanConnection.USS;
+using Xunit;
+
+// PMUvis (main window, Business, StringUtils) against the device stand-in on 127.0.0.1.
+[Collection("Device")]
+public class PMUvisTests
+{
+    const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    static PmuServer StartDevice(string firmware)
+    {
+        PmuServer pmu = new PmuServer(0, firmware);
+        pmu.Start();
+        ConnectionManager.Instance.UseCom = 0;
+        ConnectionManager.Instance.IpAddress = 0x7F000001;
+        ConnectionManager.Instance.IpPort = pmu.Port;
+        Device.Instance.ConnectTheFirstTime(true);
+        return pmu;
+    }
+
+    static void WaitWhile(Func<bool> condition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (condition() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        Assert.False(condition());
+    }
+
+    static bool Flag(MainWindow window, string field)
+    {
+        return (bool)typeof(MainWindow).GetField(field, Private).GetValue(window);
+    }
+
+    // The main window's start: connects, reads the firmware and switches (infoShown: no modal notice).
+    static MainWindow OpenMainWindow()
+    {
+        MainWindow window = new MainWindow();
+        window.infoShown = true;
+        window.Show();
+        WaitWhile(() => Flag(window, "initializing"));
+        return window;
+    }
+
+    static T Find<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true)[0];
+    }
+
+    // What the main window's start worker finds out, without the window (its completion would show a modal MessageBox).
+    static MainWindow RunStartWorker()
+    {
+        MainWindow window = (MainWindow)FormatterServices.GetUninitializedObject(typeof(MainWindow));
+        GC.SuppressFinalize(window);
+        typeof(MainWindow).GetMethod("ConnectingWorker_DoWork", Private)
+            .Invoke(window, new object[] { new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null) });
+        return window;
+    }
+
+    [Fact]
+    public void FirmwareChecks()
+    {
+        PmuServer pmu = StartDevice("PMU-FWP-2-4");
+        try
+        {
+            MainWindow start = RunStartWorker();
+            Assert.True(Flag(start, "firmwareUnsupported"));
+            Assert.True(Flag(start, "isFirmwarePre_4_0"));
+            Assert.False(Flag(start, "firmwareUpdateFailed"));
+
+            pmu.SetValue(803, 0, 1);
+            Assert.True(Flag(RunStartWorker(), "firmwareUpdateFailed"));
+        }
+        finally
+        {
+            pmu.Stop();
+        }
+
+        pmu = StartDevice("PMU-FWP-3-2");
+        try
+        {
+            MainWindow window = OpenMainWindow();
+            Assert.False(Flag(window, "firmwareUnsupported"));
+            Assert.True(Flag(window, "isFirmwarePre_4_0"));
+            Assert.True(Find<CheckBox>(window, "mainSwitchCheckBox").Enabled);
+            Assert.False(Find<CheckBox>(window, "portalActivationCheckbBox").Enabled);
+            Assert.False(Find<CheckBox>(window, "cb_AcPowerCollection").Enabled);
+            Assert.False(Find<GroupBox>(window, "gb_OperatingMode").Enabled);
+            window.Close();
+        }
+        finally
+        {
+            pmu.Stop();
+        }
+    }
+
+    [Fact]
+    public void MainWindowSwitchesAreWrittenToTheDevice()
+    {
+        PmuServer pmu = StartDevice("PMU-FWP-4-0");
+        try
+        {
+            MainWindow window = OpenMainWindow();
+            Assert.True(Find<CheckBox>(window, "mainSwitchCheckBox").Checked);
+            Assert.False(Find<CheckBox>(window, "cosPhiCheckBox").Checked);
+
+            Find<CheckBox>(window, "cosPhiCheckBox").Checked = true;
+            WaitWhile(() => Convert.ToInt32(pmu.GetValue(441, 0)) != 1);
+            WaitWhile(() => !Find<CheckBox>(window, "mainSwitchCheckBox").Enabled);
+
+            Find<CheckBox>(window, "mainSwitchCheckBox").Checked = false;
+            WaitWhile(() => Convert.ToInt32(pmu.GetValue(405, 2)) != 0);
+            WaitWhile(() => !Find<CheckBox>(window, "mainSwitchCheckBox").Enabled);
+            Assert.False(Find<CheckBox>(window, "cosPhiCheckBox").Enabled);
+            window.Close();
+        }
+        finally
+        {
+            pmu.Stop();
+        }
+    }
+
+    [Fact]
+    public void GetIPAddressFromStringRefuses256()
+    {
+        Exception e = Assert.ThrowsAny<Exception>(() => Business.Instance.getIPAddressFromString(410, 0, "192.168.0.256"));
+        Assert.Equal(Resources.InvalidAddress, e.Message);
+
+        ParamDoc doc = Business.Instance.getIPAddressFromString(411, 0, "255.255.255.0");
+        ParamKanal last = (ParamKanal)doc.GetDocData().GetKanaele()[3];
+        Assert.Equal(4, doc.GetDocData().GetKanaele().Count);
+        Assert.Equal(411, last.ParameterNummer);
+        Assert.Equal(3, last.ParameterIndex);
+        Assert.Equal(0, Convert.ToInt32(last.Wert));
+    }
+
+    [Fact]
+    public void StringUtilsConvertAndFormat()
+    {
+        Assert.Equal(1234.5m, StringUtils.String2Decimal("1,234.5"));
+        Assert.Equal(-1m, StringUtils.String2Decimal("abc"));
+        Assert.Equal("4.x", StringUtils.SafeFormat("{0}.{1}", 4, "x"));
+        Assert.Equal("{0} {1}", StringUtils.SafeFormat("{0} {1}", 4)); // too few arguments: the format itself
+        Assert.Equal(string.Empty, StringUtils.SafeFormat(" "));
+    }
+
+    [Fact]
+    public void DoParameterUpdateWritesIntAndFloatChannels()
+    {
+        PmuServer pmu = StartDevice("PMU-FWP-4-0");
+        try
+        {
+            ParamDoc doc = new ParamDoc();
+            doc.AddNewChannel(new ParamKanal(420, 3, 115200));
+            doc.AddNewChannel(new ParamKanal(1230, 0, 7.25f));
+            Business.Instance.doParameterUpdate(doc, true, 72555);
+
+            Assert.Equal(115200, pmu.GetValue(420, 3));
+            Assert.Equal(7.25f, pmu.GetValue(1230, 0));
+            Assert.Equal(72555, pmu.GetValue(2000, 0));
+        }
+        finally
+        {
+            pmu.Stop();
+        }
+    }
+}
