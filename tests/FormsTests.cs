@@ -1,70 +1,17 @@
 using System;
-using System.Collections.Concurrent;
 using System.Drawing;
-using System.Globalization;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using PMUvis;
-using PmuDevice;
-using TitanConnection;
 using TitanConnection.USS;
 using Xunit;
+using static TestDevice;
 
 // The reactive power and portal screens (and SendingState after a send) against the device stand-in on 127.0.0.1.
 [Collection("Device")]
 public class FormsTests
 {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-    // Runs the forms' BackgroundWorker completions on the test thread (Mono's WindowsFormsSynchronizationContext
-    // posts to the thread that first used it).
-    class Pump : SynchronizationContext
-    {
-        readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
-        public override void Post(SendOrPostCallback d, object state) { queue.Enqueue(() => d(state)); }
-        public void Run() { Action a; while (queue.TryDequeue(out a)) a(); }
-    }
-
-    readonly Pump pump = new Pump();
-
-    void WithDevice(Action<PmuServer> body)
-    {
-        SynchronizationContext previous = SynchronizationContext.Current;
-        CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
-        WindowsFormsSynchronizationContext.AutoInstall = false;
-        SynchronizationContext.SetSynchronizationContext(pump);
-        PmuServer pmu = new PmuServer(0, "PMU-FWP-4-0");
-        pmu.Start();
-        try
-        {
-            ConnectionManager.Instance.UseCom = 0;
-            ConnectionManager.Instance.IpAddress = 0x7F000001;
-            ConnectionManager.Instance.IpPort = pmu.Port;
-            Device.Instance.ConnectTheFirstTime(true);
-            body(pmu);
-        }
-        finally
-        {
-            pmu.Stop();
-            WindowsFormsSynchronizationContext.AutoInstall = true;
-            SynchronizationContext.SetSynchronizationContext(previous);
-            Thread.CurrentThread.CurrentCulture = culture; // SendingState sets the thread's culture
-            Thread.CurrentThread.CurrentUICulture = uiCulture;
-        }
-    }
-
-    void WaitWhile(Func<bool> condition)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (condition() && DateTime.Now < end)
-        {
-            pump.Run();
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.False(condition());
-    }
 
     static object Get(object o, string field) { return o.GetType().GetField(field, Private).GetValue(o); }
 
@@ -223,6 +170,103 @@ public class FormsTests
             Call(form, "sendConfigWorker_DoWork", null, null);
             Assert.Equal(1, Convert.ToInt32(pmu.GetValue(472, 0)));
             form.Dispose();
+        });
+    }
+
+    [Fact]
+    public void EthernetWritesTheThreeAddresses()
+    {
+        WithDevice(pmu =>
+        {
+            ConfigIP form = new ConfigIP();
+            form.Show();
+            WaitWhile(() => form.Loading);
+            Assert.Equal("192.168.0.50", Find<IPAdressField>(form, "IPAF_IPAddress").Address);
+
+            Find<IPAdressField>(form, "IPAF_IPAddress").Address = "10.1.2.3";
+            Find<IPAdressField>(form, "IPAF_Subnetmask").Address = "255.255.0.0";
+            Find<IPAdressField>(form, "IPAF_Gateway").Address = "10.1.0.254";
+            WithoutCompletion(() => Call(form, "bu_Save_Click", null, EventArgs.Empty));
+            WaitWhile(() => Device.Instance.IPStandardGateway != "10.1.0.254");
+            Assert.Equal("10.1.2.3", Device.Instance.IPAddress);
+            Assert.Equal("255.255.0.0", Device.Instance.IPSubnetMask);
+            form.Dispose();
+        });
+    }
+
+    [Fact]
+    public void Rs485ReadsAndWritesBothBaudRates()
+    {
+        WithDevice(pmu =>
+        {
+            Rs485Configuration form = new Rs485Configuration(false);
+            form.Show();
+            WaitWhile(() => form.Loading);
+            Assert.Equal(57600, Find<ComboBox>(form, "cb_BaudrateBusA").SelectedItem);
+            Assert.Equal(115200, Find<ComboBox>(form, "cb_BaudrateBusB").SelectedItem);
+
+            Find<ComboBox>(form, "cb_BaudrateBusA").SelectedItem = 115200;
+            Find<ComboBox>(form, "cb_BaudrateBusB").SelectedItem = 57600;
+            WithoutCompletion(() => Call(form, "bu_Save_Click", null, EventArgs.Empty));
+            WaitWhile(() => Convert.ToInt32(pmu.GetValue(420, 0)) != 57600);
+            Assert.Equal(115200, Convert.ToInt32(pmu.GetValue(420, 3)));
+            form.Dispose();
+        });
+    }
+
+    [Fact]
+    public void DateTimeReadsTheDeviceClockAndSetsAChosenTime()
+    {
+        WithDevice(pmu =>
+        {
+            Device.Instance.Server.SetTime("1.2.2020 3:4:5");
+            SetTime form = new SetTime();
+            form.Show();
+            WaitWhile(() => !Find<Button>(form, "bu_Save").Enabled);
+            DateTimePicker picker = Find<DateTimePicker>(form, "dateTimePicker1");
+            Assert.InRange(picker.Value, new DateTime(2020, 2, 1, 3, 4, 5), new DateTime(2020, 2, 1, 3, 4, 15));
+
+            Find<RadioButton>(form, "rb_TextBoxTime").Checked = true;
+            picker.Value = new DateTime(2031, 12, 24, 18, 30, 0);
+            Find<Button>(form, "bu_Save").PerformClick();
+            WaitWhile(() => !form.IsDisposed); // closes once written
+            Assert.StartsWith("24.12.2031 18:30:0", Device.Instance.Server.GetTime());
+        });
+    }
+
+    [Fact]
+    public void AnwesenheitsarrayShowsBothBusesFor32Addresses()
+    {
+        WithDevice(pmu =>
+        {
+            pmu.SetValue(430, 31, 2);
+            AnwesenheitsArray form = new AnwesenheitsArray();
+            form.Show();
+            WaitWhile(() => !Find<Button>(form, "refreshButton").Enabled);
+            DataGridView grid = Find<DataGridView>(form, "dgv_AnwesenheitsArray");
+            Assert.Equal(32, grid.Rows.Count);
+            Assert.Equal("31", grid[0, 31].Value);
+            Assert.Equal(Color.Green, grid[1, 6].Style.BackColor);
+            Assert.Equal(Color.Red, grid[1, 31].Style.BackColor);
+            Assert.Equal(Color.Red, grid[2, 4].Style.BackColor);
+            Assert.Equal(Color.Empty, grid[2, 5].Style.BackColor);
+            form.Close();
+        });
+    }
+
+    [Fact]
+    public void VersionsShowsFirmwareTypeSerialAndMac()
+    {
+        WithDevice(pmu =>
+        {
+            DeviceInformation form = new DeviceInformation();
+            form.Show();
+            WaitWhile(() => Find<Label>(form, "la_MacAddress").Text != "00:11:22:33:44:55");
+            Assert.Equal("PMU-FWP-4-0", Find<Label>(form, "l_VersionFWP").Text);
+            Assert.Equal("SR-FW-2-1", Find<Label>(form, "l_VersionSRFW").Text);
+            Assert.Equal("PMU", Find<Label>(form, "la_DeviceTyp").Text);
+            Assert.Equal("PMU-000815", Find<Label>(form, "la_SerialNumber").Text);
+            form.Close();
         });
     }
 }

@@ -2,43 +2,20 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Threading;
 using System.Windows.Forms;
 using PMUvis;
 using PMUvis.GlobalResources;
+using PMUvis.Properties;
 using PmuDevice;
-using TitanConnection;
 using TitanConnection.Doc;
-using TitanConnection.USS;
 using Xunit;
+using static TestDevice;
 
 // PMUvis (main window, Business, StringUtils) against the device stand-in on 127.0.0.1.
 [Collection("Device")]
 public class PMUvisTests
 {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-    static PmuServer StartDevice(string firmware)
-    {
-        PmuServer pmu = new PmuServer(0, firmware);
-        pmu.Start();
-        ConnectionManager.Instance.UseCom = 0;
-        ConnectionManager.Instance.IpAddress = 0x7F000001;
-        ConnectionManager.Instance.IpPort = pmu.Port;
-        Device.Instance.ConnectTheFirstTime(true);
-        return pmu;
-    }
-
-    static void WaitWhile(Func<bool> condition)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (condition() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.False(condition());
-    }
 
     static bool Flag(MainWindow window, string field)
     {
@@ -73,8 +50,7 @@ public class PMUvisTests
     [Fact]
     public void FirmwareChecks()
     {
-        PmuServer pmu = StartDevice("PMU-FWP-2-4");
-        try
+        WithDevice(pmu =>
         {
             MainWindow start = RunStartWorker();
             Assert.True(Flag(start, "firmwareUnsupported"));
@@ -83,14 +59,9 @@ public class PMUvisTests
 
             pmu.SetValue(803, 0, 1);
             Assert.True(Flag(RunStartWorker(), "firmwareUpdateFailed"));
-        }
-        finally
-        {
-            pmu.Stop();
-        }
+        }, "PMU-FWP-2-4");
 
-        pmu = StartDevice("PMU-FWP-3-2");
-        try
+        WithDevice(pmu =>
         {
             MainWindow window = OpenMainWindow();
             Assert.False(Flag(window, "firmwareUnsupported"));
@@ -100,18 +71,13 @@ public class PMUvisTests
             Assert.False(Find<CheckBox>(window, "cb_AcPowerCollection").Enabled);
             Assert.False(Find<GroupBox>(window, "gb_OperatingMode").Enabled);
             window.Close();
-        }
-        finally
-        {
-            pmu.Stop();
-        }
+        }, "PMU-FWP-3-2");
     }
 
     [Fact]
     public void MainWindowSwitchesAreWrittenToTheDevice()
     {
-        PmuServer pmu = StartDevice("PMU-FWP-4-0");
-        try
+        WithDevice(pmu =>
         {
             MainWindow window = OpenMainWindow();
             Assert.True(Find<CheckBox>(window, "mainSwitchCheckBox").Checked);
@@ -126,11 +92,7 @@ public class PMUvisTests
             WaitWhile(() => !Find<CheckBox>(window, "mainSwitchCheckBox").Enabled);
             Assert.False(Find<CheckBox>(window, "cosPhiCheckBox").Enabled);
             window.Close();
-        }
-        finally
-        {
-            pmu.Stop();
-        }
+        });
     }
 
     [Fact]
@@ -176,5 +138,51 @@ public class PMUvisTests
         {
             pmu.Stop();
         }
+    }
+
+    [Fact]
+    public void StatusBarShowsTheConnectionUntilTheDeviceStops()
+    {
+        WithDevice(pmu =>
+        {
+            MainWindow window = OpenMainWindow();
+            try
+            {
+                ToolStripStatusLabel state = (ToolStripStatusLabel)typeof(MainWindow).GetField("tssl_ConnectionState", Private).GetValue(window);
+                WaitWhile(() => state.Text != Resources.Connected + ": 127.0.0.1:" + pmu.Port);
+                pmu.Stop();
+                WaitWhile(() => state.Text != Resources.NotConnected);
+            }
+            finally
+            {
+                window.Close(); // ends the status bar thread
+            }
+        });
+    }
+
+    [Fact]
+    public void LanguageMenuKeepsTheCultureAndClosesForTheReopen()
+    {
+        string saved = Settings.Default.Culture;
+        Settings.Default.Culture = "de";
+        WithDevice(pmu =>
+        {
+            MainWindow window = OpenMainWindow();
+            try
+            {
+                ToolStripMenuItem english = (ToolStripMenuItem)typeof(MainWindow).GetField("englishToolStripMenuItem", Private).GetValue(window);
+                Assert.False(english.Checked);
+                english.PerformClick();
+                Assert.Equal("en", Settings.Default.Culture);
+                Assert.True(window.LanguageChanged);
+                Assert.True(window.IsDisposed);
+            }
+            finally
+            {
+                Settings.Default.Culture = saved; // persisted per user
+                Settings.Default.Save();
+                if (!window.IsDisposed) window.Close();
+            }
+        });
     }
 }

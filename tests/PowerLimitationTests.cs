@@ -1,70 +1,14 @@
 using System;
-using System.Collections.Concurrent;
-using System.Threading;
 using System.Windows.Forms;
 using PMUvis;
 using PMUvis.GlobalResources;
-using PmuDevice;
-using TitanConnection;
-using TitanConnection.USS;
 using Xunit;
+using static TestDevice;
 
 // PowerLimitationConfiguration (Device > Power limitation) against the device stand-in on 127.0.0.1.
 [Collection("Device")]
 public class PowerLimitationTests
 {
-    // Runs the form's BackgroundWorker completions on the test thread: Mono's WindowsFormsSynchronizationContext
-    // posts to the thread that first used it, in a full test run another test's thread.
-    class Pump : SynchronizationContext
-    {
-        readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
-        public override void Post(SendOrPostCallback d, object state) { queue.Enqueue(() => d(state)); }
-        public void Run() { Action a; while (queue.TryDequeue(out a)) a(); }
-    }
-
-    static readonly Pump pump = new Pump();
-
-    static void WithDevice(Action<PmuServer> body)
-    {
-        SynchronizationContext previous = SynchronizationContext.Current;
-        WindowsFormsSynchronizationContext.AutoInstall = false;
-        SynchronizationContext.SetSynchronizationContext(pump);
-        PmuServer pmu = StartDevice();
-        try
-        {
-            body(pmu);
-        }
-        finally
-        {
-            pmu.Stop();
-            WindowsFormsSynchronizationContext.AutoInstall = true;
-            SynchronizationContext.SetSynchronizationContext(previous);
-        }
-    }
-
-    static PmuServer StartDevice()
-    {
-        PmuServer pmu = new PmuServer(0, "PMU-FWP-4-0");
-        pmu.Start();
-        ConnectionManager.Instance.UseCom = 0;
-        ConnectionManager.Instance.IpAddress = 0x7F000001;
-        ConnectionManager.Instance.IpPort = pmu.Port;
-        Device.Instance.ConnectTheFirstTime(true);
-        return pmu;
-    }
-
-    static void WaitWhile(Func<bool> condition)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (condition() && DateTime.Now < end)
-        {
-            pump.Run();
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.False(condition());
-    }
-
     static PowerLimitationConfiguration Open(bool pre_3_5, bool pre_4_0)
     {
         PowerLimitationConfiguration form = new PowerLimitationConfiguration(pre_3_5, pre_4_0);

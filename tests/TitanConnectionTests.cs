@@ -6,21 +6,12 @@ using TitanConnection;
 using TitanConnection.Doc;
 using TitanConnection.USS;
 using Xunit;
+using static TestDevice;
 
 // TitanConnection against the device stand-in on 127.0.0.1 (one class: the singletons are shared).
+[Collection("Device")]
 public class TitanConnectionTests
 {
-    static PmuServer StartDevice()
-    {
-        PmuServer pmu = new PmuServer(0, "PMU-FWP-4-0");
-        pmu.Start();
-        ConnectionManager.Instance.UseCom = 0;
-        ConnectionManager.Instance.IpAddress = 0x7F000001;
-        ConnectionManager.Instance.IpPort = pmu.Port;
-        Device.Instance.ConnectTheFirstTime(true);
-        return pmu;
-    }
-
     static void Write(ushort pnu, string address)
     {
         // as ConfigIP does it through Business.getIPAddressFromString: (object)(ushort) per index
