@@ -37,8 +37,6 @@ namespace ProtocolsNet {
             IMethodCallMessage call = (IMethodCallMessage)msg;
             System.Reflection.MethodInfo methode = (System.Reflection.MethodInfo)call.MethodBase;
             CallMethod callMethod = (CallMethod)Attribute.GetCustomAttribute(methode, typeof(CallMethod));
-            if (callMethod == null)
-                return new ReturnMessage(new NotSupportedException(methode.Name), call);
             try {
                 string fehler;
                 object ergebnis;
