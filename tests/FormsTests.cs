@@ -63,24 +63,28 @@ public class FormsTests
     {
         WithDevice(pmu =>
         {
+            pmu.SetValue(1233, 0, 4500);
             ReactivePowerInterface form = new ReactivePowerInterface();
             form.Show();
             WaitWhile(() => !Find<Button>(form, "buSend").Enabled);
             Assert.Equal(100m, Find<NumericUpDown>(form, "nudGradient").Value);
             Assert.Equal(20m, Find<NumericUpDown>(form, "nudUpperCurrent").Value);
+            Assert.Equal(4.5m, Find<NumericUpDown>(form, "nudLowerCurrent").Value); // uA shown as mA with its decimals
             WaitWhile(() => Find<TextBox>(form, "tbActualCurrent").Text == string.Empty);
 
-            Find<NumericUpDown>(form, "nud_CosPhiFix").Value = 250;
-            Find<NumericUpDown>(form, "nudGradient").Value = -12;
-            Find<NumericUpDown>(form, "nudUpperCurrent").Value = 18;
-            Find<NumericUpDown>(form, "nudLowerCurrent").Value = 5;
+            // offset and gradient are whole 0.01 degree units: the device gets the value the control shows
+            Find<NumericUpDown>(form, "nud_CosPhiFix").Value = 250.6m;
+            Find<NumericUpDown>(form, "nudGradient").Value = -12.6m;
+            Assert.Equal(251m, Find<NumericUpDown>(form, "nud_CosPhiFix").Value);
+            Assert.Equal(-13m, Find<NumericUpDown>(form, "nudGradient").Value);
+            Find<NumericUpDown>(form, "nudUpperCurrent").Value = 18.5m;
             Find<Button>(form, "buSend").PerformClick();
             WaitWhile(() => !form.IsDisposed); // closes once written
 
-            Assert.Equal(250, Convert.ToInt32(pmu.GetValue(1238, 0)));
-            Assert.Equal(-12, Convert.ToInt32(pmu.GetValue(1239, 0)));
-            Assert.Equal(18000, Convert.ToInt32(pmu.GetValue(1232, 0)));
-            Assert.Equal(5000, Convert.ToInt32(pmu.GetValue(1233, 0)));
+            Assert.Equal(251, Convert.ToInt32(pmu.GetValue(1238, 0)));
+            Assert.Equal(-13, Convert.ToInt32(pmu.GetValue(1239, 0)));
+            Assert.Equal(18500, Convert.ToInt32(pmu.GetValue(1232, 0)));
+            Assert.Equal(4500, Convert.ToInt32(pmu.GetValue(1233, 0)));
         });
     }
 
@@ -166,6 +170,13 @@ public class FormsTests
             Call(form, "SavingWorker_DoWork", null, null);
             Assert.Equal(3600, Convert.ToInt32(pmu.GetValue(1212, 0)));
             Assert.Equal(new[] { 10, 0, 0, 53 }, Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => Convert.ToInt32(pmu.GetValue(416, i))));
+
+            // an invalid DNS address fails the save (its warning instead of the success message), nothing written
+            Find<IPAdressField>(form, "IPAF_DnsServer").Address = "10.0.0.300";
+            Exception error = null;
+            ClosingMessageBoxes(() => error = Record.Exception(() => Call(form, "SavingWorker_DoWork", null, null)));
+            Assert.Equal(PMUvis.GlobalResources.Resources.InvalidIPAddressValue, error?.InnerException.Message);
+            Assert.Equal(53, Convert.ToInt32(pmu.GetValue(416, 3)));
 
             Call(form, "sendConfigWorker_DoWork", null, null);
             Assert.Equal(1, Convert.ToInt32(pmu.GetValue(472, 0)));

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
 using PMUvis;
 using PMUvis.GlobalResources;
@@ -57,6 +58,16 @@ public class PMUvisTests
             Assert.True(Flag(start, "isFirmwarePre_4_0"));
             Assert.False(Flag(start, "firmwareUpdateFailed"));
 
+            // the window warns and closes without going on to enable its controls
+            MainWindow closed = new MainWindow();
+            closed.infoShown = true;
+            ClosingMessageBoxes(() =>
+            {
+                closed.Show();
+                WaitWhile(() => !closed.IsDisposed);
+            });
+            Assert.False(((MenuStrip)typeof(MainWindow).GetField("menuStrip1", Private).GetValue(closed)).Enabled);
+
             pmu.SetValue(803, 0, 1);
             Assert.True(Flag(RunStartWorker(), "firmwareUpdateFailed"));
         }, "PMU-FWP-2-4");
@@ -66,6 +77,8 @@ public class PMUvisTests
             MainWindow window = OpenMainWindow();
             Assert.False(Flag(window, "firmwareUnsupported"));
             Assert.True(Flag(window, "isFirmwarePre_4_0"));
+            Assert.True(Flag(window, "isFirmwarePre_3_5"));
+            Assert.False(Find<CheckBox>(window, "cbTimeSync").Enabled);
             Assert.True(Find<CheckBox>(window, "mainSwitchCheckBox").Enabled);
             Assert.False(Find<CheckBox>(window, "portalActivationCheckbBox").Enabled);
             Assert.False(Find<CheckBox>(window, "cb_AcPowerCollection").Enabled);
@@ -114,6 +127,7 @@ public class PMUvisTests
     {
         Assert.Equal(1234.5m, StringUtils.String2Decimal("1,234.5"));
         Assert.Equal(-1m, StringUtils.String2Decimal("abc"));
+        Assert.Equal(-2.5m, StringUtils.String2Decimal(" -2.5 "));
         Assert.Equal("4.x", StringUtils.SafeFormat("{0}.{1}", 4, "x"));
         Assert.Equal("{0} {1}", StringUtils.SafeFormat("{0} {1}", 4)); // too few arguments: the format itself
         Assert.Equal(string.Empty, StringUtils.SafeFormat(" "));
@@ -149,9 +163,13 @@ public class PMUvisTests
             try
             {
                 ToolStripStatusLabel state = (ToolStripStatusLabel)typeof(MainWindow).GetField("tssl_ConnectionState", Private).GetValue(window);
+                int uiThread = Thread.CurrentThread.ManagedThreadId;
+                bool setOffThread = false;
+                state.TextChanged += (s, e) => setOffThread |= Thread.CurrentThread.ManagedThreadId != uiThread;
                 WaitWhile(() => state.Text != Resources.Connected + ": 127.0.0.1:" + pmu.Port);
                 pmu.Stop();
                 WaitWhile(() => state.Text != Resources.NotConnected);
+                Assert.False(setOffThread); // the status bar thread hands its text to the UI thread
             }
             finally
             {

@@ -71,6 +71,32 @@ static class TestDevice
         }
     }
 
+    // Runs action; a modal MessageBox it shows on this thread is closed after a moment.
+    public static void ClosingMessageBoxes(Action action)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open.Modal)
+                {
+                    open.Close();
+                    break;
+                }
+            }
+        };
+        timer.Start();
+        try
+        {
+            action();
+        }
+        finally
+        {
+            timer.Stop();
+        }
+    }
+
     public static void WaitWhile(Func<bool> condition)
     {
         DateTime end = DateTime.Now.AddSeconds(10);

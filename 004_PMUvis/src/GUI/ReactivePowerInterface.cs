@@ -117,8 +117,8 @@ namespace PMUvis
     {
       this.nudGradientText = Convert.ToInt16(USS.Device.Instance.Server.GetParameter(1239, 0)).ToString();
       this.nudCosPhiFixValue = Convert.ToInt16(USS.Device.Instance.Server.GetParameter(1238, 0));
-      this.nudUpperCurrentText = (Convert.ToInt16(USS.Device.Instance.Server.GetParameter(1232, 0)) / 1000).ToString();
-      this.nudLowerCurrentText = (Convert.ToInt16(USS.Device.Instance.Server.GetParameter(1233, 0)) / 1000).ToString();
+      this.nudUpperCurrentText = (Convert.ToInt16(USS.Device.Instance.Server.GetParameter(1232, 0)) / 1000m).ToString();
+      this.nudLowerCurrentText = (Convert.ToInt16(USS.Device.Instance.Server.GetParameter(1233, 0)) / 1000m).ToString();
     }
     private void Reader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
@@ -150,6 +150,7 @@ namespace PMUvis
 
     private void nudGradient_ValueChanged(object sender, EventArgs e)
     {
+      nudGradient.Value = Math.Round(nudGradient.Value); // the device keeps whole 0.01 degree/mA units
       UpdateGraphKey();
     }
 
@@ -172,6 +173,7 @@ namespace PMUvis
 
     private void nud_CosPhiFix_ValueChanged(object sender, EventArgs e)
     {
+      nud_CosPhiFix.Value = Math.Round(nud_CosPhiFix.Value); // the device keeps whole 0.01 degree units
       UpdateGraphValue();
     }
 
@@ -270,8 +272,8 @@ namespace PMUvis
 
         doc.AddNewChannel(new ParamKanal(1238, 0, (int)Convert.ToDecimal(this.nud_CosPhiFix.Value)));
         doc.AddNewChannel(new ParamKanal(1239, 0, Convert.ToInt16(this.nudGradient.Value)));
-        doc.AddNewChannel(new ParamKanal(1232, 0, Convert.ToInt16(this.nudUpperCurrent.Value) * 1000));
-        doc.AddNewChannel(new ParamKanal(1233, 0, Convert.ToInt16(this.nudLowerCurrent.Value) * 1000));
+        doc.AddNewChannel(new ParamKanal(1232, 0, Convert.ToInt16(this.nudUpperCurrent.Value * 1000)));
+        doc.AddNewChannel(new ParamKanal(1233, 0, Convert.ToInt16(this.nudLowerCurrent.Value * 1000)));
 
         Business.Instance.doParameterUpdate(doc, true, 72555);
     }

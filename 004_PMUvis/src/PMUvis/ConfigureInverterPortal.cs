@@ -231,10 +231,8 @@ namespace PMUvis
 
             if (!success)
             {
-                MessageBox.Show(this, GlobalResources.Resources.InvalidIPAddressValue, 
-                    GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, 
-                    MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                return;
+                // shown by SavingWorker_RunWorkerCompleted as a warning, instead of the success message
+                throw new FormatException(GlobalResources.Resources.InvalidIPAddressValue);
             }
 
             TitanConnection.Doc.ParamDoc doc = new TitanConnection.Doc.ParamDoc();

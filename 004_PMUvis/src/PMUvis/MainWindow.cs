@@ -15,7 +15,7 @@ namespace PMUvis
         private const int MinimumFirmwareVersionMinor = 5;
 
         private const int CurrentSupportedFirmwareVersionMajor = 3;
-        private const int CurrentSupportedFirmwareVersionMinor = 0;
+        private const int CurrentSupportedFirmwareVersionMinor = 5;
 
         private bool firmwareUnsupported = false;
         private bool isFirmwarePre_3_5 = false;
@@ -237,6 +237,7 @@ namespace PMUvis
                         MessageBoxIcon.Warning,
                         MessageBoxDefaultButton.Button1);
                     Close();
+                    return;
                 }
 
                 if (this.firmwareUpdateFailed)
@@ -609,11 +610,11 @@ namespace PMUvis
                                 TitanConnection.ConnectionManager.Instance.IpPort;
                         }
 
-                        tssl_ConnectionState.Text = result;
+                        ShowConnectionState(result);
                     }
                     catch
                     {
-                        tssl_ConnectionState.Text = GlobalResources.Resources.NotConnected;
+                        ShowConnectionState(GlobalResources.Resources.NotConnected);
                     }
 
                     cursor = 0;
@@ -621,6 +622,15 @@ namespace PMUvis
 
                 Thread.Sleep(1000);
                 cursor++;
+            }
+        }
+
+        // The status bar belongs to the UI thread; RefreshStatusBar runs on its own thread.
+        private void ShowConnectionState(string text)
+        {
+            if (!closing)
+            {
+                BeginInvoke(new Action(() => tssl_ConnectionState.Text = text));
             }
         }
 

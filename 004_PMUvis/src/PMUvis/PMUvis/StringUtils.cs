@@ -14,7 +14,7 @@ namespace PMUvis
         {   //InvariantCulture benutzen, da hier der Dezimalseparator "." erwartet wird
             bool ok = false;
             decimal number;
-            const NumberStyles style = NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands;
+            const NumberStyles style = NumberStyles.Number;
             ok = Decimal.TryParse(numberStr, style, CultureInfo.InvariantCulture, out number);
             if (ok == false)
             {
