@@ -650,6 +650,7 @@ internal partial class Module1
 			{
 				return null;
 			}
+			passedCurrent = true; // without a current channel, the first one is the next
 		}
 		while (true)
 		{
