@@ -1,5 +1,5 @@
 // Stand-in for the native type declarations of prothreads (the C++ protocol library, Windows, 32-bit) that
-// Protocols_Win.cs, Connector.cs and Verbindungsfabrik.cs name. The decompiled code reaches into these types by
+// Protocols_Win.cs, Verbindung.cs and Verbindungsfabrik.cs name. The decompiled code reaches into these types by
 // 32-bit byte offsets, in functions that nothing here calls, so the types are empty; Variant keeps its native
 // size of 40 bytes. Only Verbindung and Verbindungsfabrik carry fields, used by Verbindungen.cs.
 using System;
