@@ -11,10 +11,10 @@ internal partial class Module1
 	internal static extern unsafe void delete(void* p0);
 
 	[DllImport("msvcrt.dll", EntryPoint = "??4exception@@QAEAAV0@ABV0@@Z", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe NativeStandard.exception* AssignException(NativeStandard.exception* p0, NativeStandard.exception* p1);
+	internal static extern unsafe std.exception* AssignException(std.exception* p0, std.exception* p1);
 
 	[DllImport("msvcrt.dll", EntryPoint = "??1exception@@UAE@XZ", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyException(NativeStandard.exception* p0);
+	internal static extern unsafe void DestroyException(std.exception* p0);
 
 	[DllImport("msvcrt.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* Allocate(uint p0);
@@ -59,7 +59,7 @@ internal partial class Module1
 	internal static extern unsafe void* AllocateRaw(uint p0);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyContainerBase(NativeStandard._Container_base0* p0);
+	internal static extern unsafe void DestroyContainerBase(std._Container_base0* p0);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
@@ -71,7 +71,7 @@ internal partial class Module1
 	internal static extern unsafe void FreeNativeBuffer(sbyte* p0);
 
 	[DllImport("msvcrt.dll", EntryPoint = "??0exception@@QAE@ABQBD@Z", CallingConvention = CallingConvention.ThisCall, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe NativeStandard.exception* ConstructException(NativeStandard.exception* p0, sbyte** p1);
+	internal static extern unsafe std.exception* ConstructException(std.exception* p0, sbyte** p1);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)][MethodImpl(MethodImplOptions.Unmanaged)][SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
@@ -189,7 +189,7 @@ internal partial class Module1
 	{
 		Module1.ClearVariant(c);
 		Module1.InitVariant(c);
-		Module1.awf(c, v);
+		Module1.CopyVariant(c, v);
 		return c;
 	}
 
@@ -270,9 +270,8 @@ internal partial class Module1
 	internal unsafe static byte* GetVariantBinaryData(PROTABS.Variant* c)
 	{
 		uint num = (uint)(*(int*)((IntPtr)c + 4));
-		bool flag = num != 0u;
 		IntPtr ptr;
-		if (flag)
+		if (num != 0u)
 		{
 			ptr = (IntPtr)num;
 		}
@@ -299,8 +298,7 @@ internal partial class Module1
 		int num = array.Length;
 		sbyte* ptr = (sbyte*)Module1.AllocateRaw((uint)(num + 1));
 		int i = 0;
-		bool flag = 0 < num;
-		if (flag)
+		if (0 < num)
 		{
 			do
 			{
@@ -349,7 +347,7 @@ internal partial class Module1
 		}
 		else if (value == 2)
 		{
-			result = new string(Module1.awx(v));
+			result = new string(Module1.GetVariantText(v));
 		}
 		else if (value == 3)
 		{
@@ -381,7 +379,7 @@ internal partial class Module1
 		{
 			if (value == 1)
 			{
-				throw new Exception(new string(Module1.awx(v)));
+				throw new Exception(new string(Module1.GetVariantText(v)));
 			}
 			if (value == 16)
 			{
@@ -414,9 +412,8 @@ internal partial class Module1
 		{
 			from
 		});
-		bool flag = method != null;
 		object result;
-		if (flag)
+		if (method != null)
 		{
 			result = method.Invoke(null, new object[]
 			{
@@ -430,35 +427,34 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeStandard.j* GetNullFactoryParameters(PROTABS.NullVerbindungFabrik* f, NativeStandard.j* c)
+	internal unsafe static std.map* GetNullFactoryParameters(PROTABS.NullVerbindungFabrik* f, std.map* c)
 	{
 		return c;
 	}
 
-	internal unsafe static PROTABS.Verbindung* CreateNullConnection(PROTABS.NullVerbindungFabrik* f, NativeStandard.j* c)
+	internal unsafe static PROTABS.Verbindung* CreateNullConnection(PROTABS.NullVerbindungFabrik* f, std.map* c)
 	{
-		return Module1.aym(f, c, true);
+		return Module1.CreateNullConnection(f, c, true);
 	}
 
-	internal unsafe static PROTABS.Verbindung* CreateNullConnectionUnchecked(PROTABS.NullVerbindungFabrik* f, NativeStandard.j* c)
+	internal unsafe static PROTABS.Verbindung* CreateNullConnectionUnchecked(PROTABS.NullVerbindungFabrik* f, std.map* c)
 	{
-		return Module1.aym(f, c, false);
+		return Module1.CreateNullConnection(f, c, false);
 	}
 
 	internal unsafe static void DestroyNullFactory(PROTABS.NullVerbindungFabrik* c)
 	{
-		Module1.ayk((PROTABS.Verbindungsfabrik*)c);
+		Module1.DestroyFactory((PROTABS.Verbindungsfabrik*)c);
 	}
 
 	internal unsafe static void* DeleteApplicationAdapter(ProtocolsNet.IApplicationAdapter* c, uint f)
 	{
-		ec* ptr = (ec*)((IntPtr)c + 4);
+		VerbindungHandle* ptr = (VerbindungHandle*)((IntPtr)c + 4);
 		IntPtr value = new IntPtr(*(int*)ptr);
 		GCHandle gchandle = (GCHandle)value;
 		gchandle.Free();
 		*(int*)ptr = 0;
-		bool flag = (f & 1u) > 0u;
-		if (flag)
+		if ((f & 1u) > 0u)
 		{
 			Module1.delete((void*)c);
 		}
@@ -467,7 +463,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyApplicationAdapter(ProtocolsNet.IApplicationAdapter* c)
 	{
-		ec* ptr = (ec*)((IntPtr)c + 4);
+		VerbindungHandle* ptr = (VerbindungHandle*)((IntPtr)c + 4);
 		IntPtr value = new IntPtr(*(int*)ptr);
 		GCHandle gchandle = (GCHandle)value;
 		gchandle.Free();
@@ -479,22 +475,21 @@ internal partial class Module1
 		IntPtr value = new IntPtr(*(int*)((IntPtr)c + 4));
 		GCHandle gchandle = (GCHandle)value;
 		ProtocolsNet.IApplication m_Application = ((ProtocolsNet.Verbindung)gchandle.Target).m_Application;
-		bool flag = m_Application != null;
-		if (flag)
+		if (m_Application != null)
 		{
 			m_Application.MessageReceived();
 		}
 	}
 
 	[SecuritySafeCritical][DebuggerStepThrough]
-	internal unsafe static ec* AllocGcHandle(ec* c)
+	internal unsafe static VerbindungHandle* AllocGcHandle(VerbindungHandle* c)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(int*)c = handle.ToInt32();
 		return c;
 	}
 
-	internal unsafe static ec* AllocGcHandle(ec* c, ProtocolsNet.Verbindung t)
+	internal unsafe static VerbindungHandle* AllocGcHandle(VerbindungHandle* c, ProtocolsNet.Verbindung t)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(t);
 		*(int*)c = handle.ToInt32();
@@ -502,7 +497,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical][DebuggerStepThrough]
-	internal unsafe static void FreeGcHandleRef(ec* c)
+	internal unsafe static void FreeGcHandleRef(VerbindungHandle* c)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
@@ -510,7 +505,7 @@ internal partial class Module1
 		*(int*)c = 0;
 	}
 
-	internal unsafe static ec* AssignGcHandle(ec* c, ec* r)
+	internal unsafe static VerbindungHandle* AssignGcHandle(VerbindungHandle* c, VerbindungHandle* r)
 	{
 		IntPtr value = new IntPtr(*(int*)r);
 		GCHandle gchandle = (GCHandle)value;
@@ -522,25 +517,25 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ProtocolsNet.Verbindung GetConnection(ec* c)
+	internal unsafe static ProtocolsNet.Verbindung GetConnection(VerbindungHandle* c)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
 		return (ProtocolsNet.Verbindung)gchandle.Target;
 	}
 
-	internal unsafe static int PipeReadChannel(IPC.cs* c, a.ed* output)
+	internal unsafe static int PipeReadChannel(IPC.Pipe* c, IPC.PipeMessage* output)
 	{
 		return Module1.lpipe_read((uint*)c, (uint*)output, 3) << 2;
 	}
 
-	internal unsafe static int PipeWriteChannel(IPC.cs* c, a.ed* input)
+	internal unsafe static int PipeWriteChannel(IPC.Pipe* c, IPC.PipeMessage* input)
 	{
 		return Module1.lpipe_write((uint*)c, (uint*)input, 3) << 2;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ProtocolsNet.Verbindung GetConnectionTarget(ec* c)
+	internal unsafe static ProtocolsNet.Verbindung GetConnectionTarget(VerbindungHandle* c)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
@@ -585,14 +580,14 @@ internal partial class Module1
 
 	internal unsafe static void com_init(com_connection_struct* conn_list, com_connection_struct* dynamic_list)
 	{
-		Module1.oj = conn_list;
+		Module1.com_start_of_static_list = conn_list;
 		Module1.com_start_of_dynamic_list = dynamic_list;
 		Module1.oi = 0;
 	}
 
 	internal unsafe static void com_init_simple(com_connection_struct* conn_list)
 	{
-		Module1.oj = conn_list;
+		Module1.com_start_of_static_list = conn_list;
 		Module1.oi = 0;
 	}
 
@@ -604,8 +599,8 @@ internal partial class Module1
 	internal unsafe static com_connection_struct* com_get_channel(byte ifc, byte master, byte adr)
 	{
 		bool searchingDynamic = false;
-		com_connection_struct* ptr = Module1.oj;
-		if (Module1.oj == null)
+		com_connection_struct* ptr = Module1.com_start_of_static_list;
+		if (Module1.com_start_of_static_list == null)
 		{
 			ptr = Module1.com_start_of_dynamic_list;
 			searchingDynamic = true;
@@ -674,7 +669,7 @@ internal partial class Module1
 					{
 						return null;
 					}
-					ptr = Module1.oj;
+					ptr = Module1.com_start_of_static_list;
 					searchingDynamic = false;
 				}
 				if (ptr == null)
@@ -693,8 +688,8 @@ internal partial class Module1
 	internal unsafe static com_connection_struct* com_first_channel(byte ifc)
 	{
 		bool searchingDynamic = false;
-		com_connection_struct* ptr = Module1.oj;
-		if (Module1.oj == null)
+		com_connection_struct* ptr = Module1.com_start_of_static_list;
+		if (Module1.com_start_of_static_list == null)
 		{
 			ptr = Module1.com_start_of_dynamic_list;
 			searchingDynamic = true;
@@ -735,8 +730,8 @@ internal partial class Module1
 		}
 		byte* newData = (byte*)con_data;
 		bool searchingDynamic = false;
-		com_connection_struct* ptr = Module1.oj;
-		if (Module1.oj == null)
+		com_connection_struct* ptr = Module1.com_start_of_static_list;
+		if (Module1.com_start_of_static_list == null)
 		{
 			ptr = Module1.com_start_of_dynamic_list;
 			searchingDynamic = true;
@@ -782,12 +777,12 @@ internal partial class Module1
 
 	internal unsafe static void com_ifc_init(com_ifc_struct* ifc_list)
 	{
-		Module1.ok = ifc_list;
+		Module1.com_start_of_ifc_list = ifc_list;
 	}
 
 	internal unsafe static com_ifc_struct* com_ifc_get_ifc(byte ifc)
 	{
-		com_ifc_struct* ptr = Module1.ok;
+		com_ifc_struct* ptr = Module1.com_start_of_ifc_list;
 		while (ptr != null)
 		{
 			if (*(byte*)((IntPtr)ptr + 32) == ifc)
@@ -801,11 +796,10 @@ internal partial class Module1
 
 	internal unsafe static com_ifc_struct* GetNextIfc(com_ifc_struct* currentIfc)
 	{
-		bool flag = currentIfc == null;
 		com_ifc_struct* result;
-		if (flag)
+		if (currentIfc == null)
 		{
-			result = Module1.ok;
+			result = Module1.com_start_of_ifc_list;
 		}
 		else
 		{
@@ -818,46 +812,46 @@ internal partial class Module1
 	{
 		while (true)
 		{
-			com_ifc_struct* ptr = Module1.ok;
-			if (Module1.ok == null)
+			com_ifc_struct* ptr = Module1.com_start_of_ifc_list;
+			if (Module1.com_start_of_ifc_list == null)
 			{
 				break;
 			}
-			while (*(byte*)((IntPtr)ptr + 32) != Module1.ol)
+			while (*(byte*)((IntPtr)ptr + 32) != Module1.com_next_ifc_id)
 			{
 				ptr = (com_ifc_struct*)(*(int*)((IntPtr)ptr + 24));
 				if (ptr == null)
 				{
-					return Module1.ol;
+					return Module1.com_next_ifc_id;
 				}
 			}
-			Module1.ol = (byte)(Module1.ol + 1);
-			if (Module1.ol == 0)
+			Module1.com_next_ifc_id = (byte)(Module1.com_next_ifc_id + 1);
+			if (Module1.com_next_ifc_id == 0)
 			{
-				Module1.ol = 1;
+				Module1.com_next_ifc_id = 1;
 			}
 		}
-		return Module1.ol;
+		return Module1.com_next_ifc_id;
 	}
 
 	internal unsafe static void com_ifc_insert(com_ifc_struct* @interface)
 	{
-		*(int*)((IntPtr)@interface + 24) = (int)Module1.ok;
+		*(int*)((IntPtr)@interface + 24) = (int)Module1.com_start_of_ifc_list;
 		*(byte*)((IntPtr)@interface + 32) = Module1.NextInterfaceId();
-		Module1.ok = @interface;
+		Module1.com_start_of_ifc_list = @interface;
 	}
 
 	internal unsafe static void com_ifc_remove(com_ifc_struct* @interface)
 	{
-		com_ifc_struct* ptr = Module1.ok;
+		com_ifc_struct* ptr = Module1.com_start_of_ifc_list;
 		com_ifc_struct* ptr2 = null;
 		while (ptr != null)
 		{
 			if (ptr == @interface)
 			{
-				if (ptr == Module1.ok)
+				if (ptr == Module1.com_start_of_ifc_list)
 				{
-					Module1.ok = (com_ifc_struct*)(*(int*)((IntPtr)ptr + 24));
+					Module1.com_start_of_ifc_list = (com_ifc_struct*)(*(int*)((IntPtr)ptr + 24));
 				}
 				else
 				{
@@ -883,9 +877,8 @@ internal partial class Module1
 
 	internal unsafe static uint* lpipe_init(uint* pipemem, int size)
 	{
-		bool flag = size < 14;
 		uint* result;
-		if (flag)
+		if (size < 14)
 		{
 			result = null;
 		}
@@ -1060,8 +1053,7 @@ internal partial class Module1
 	{
 		uss_channel_struct* channel = (uss_channel_struct*)(*(int*)((IntPtr)handle + 24));
 		byte result;
-		bool flag = *(int*)((IntPtr)channel + 352) - *(int*)((IntPtr)channel + 356) == 0;
-		if (flag)
+		if (*(int*)((IntPtr)channel + 352) - *(int*)((IntPtr)channel + 356) == 0)
 		{
 			result = 0;
 		}
@@ -1081,30 +1073,26 @@ internal partial class Module1
 
 	internal static byte EncodeBase64Char(sbyte c)
 	{
-		bool flag = c < 26;
 		byte result;
-		if (flag)
+		if (c < 26)
 		{
-			result = (byte)((int)c + 65);
+			result = (byte)(c + 65);
 		}
 		else
 		{
-			bool flag2 = (int)c < 52;
-			if (flag2)
+			if (c < 52)
 			{
-				result = (byte)((int)c + 71);
+				result = (byte)(c + 71);
 			}
 			else
 			{
-				bool flag3 = (int)c < 62;
-				if (flag3)
+				if (c < 62)
 				{
-					result = (byte)((int)c - 4);
+					result = (byte)(c - 4);
 				}
 				else
 				{
-					bool flag4 = (int)c != 62;
-					if (flag4)
+					if (c != 62)
 					{
 						result = 47;
 					}
@@ -1120,30 +1108,26 @@ internal partial class Module1
 
 	internal static sbyte DecodeBase64Char(byte c)
 	{
-		bool flag = (byte)((int)c - 65) <= 25;
 		sbyte result;
-		if (flag)
+		if ((byte)(c - 65) <= 25)
 		{
-			result = (sbyte)((int)c - 65);
+			result = (sbyte)(c - 65);
 		}
 		else
 		{
-			bool flag2 = (byte)((int)c - 97) <= 25;
-			if (flag2)
+			if ((byte)(c - 97) <= 25)
 			{
-				result = (sbyte)((int)c - 71);
+				result = (sbyte)(c - 71);
 			}
 			else
 			{
-				bool flag3 = (byte)((int)c - 48) <= 9;
-				if (flag3)
+				if ((byte)(c - 48) <= 9)
 				{
-					result = (sbyte)((int)c + 4);
+					result = (sbyte)(c + 4);
 				}
 				else
 				{
-					bool flag4 = (uint)c != 43u;
-					if (flag4)
+					if (c != 43)
 					{
 						result = 63;
 					}
@@ -1160,43 +1144,38 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsBase64Char(sbyte c)
 	{
-		bool flag = (byte)((int)c - 65) <= 25;
 		bool result;
-		if (flag)
+		if ((byte)(c - 65) <= 25)
 		{
 			result = true;
 		}
 		else
 		{
-			bool flag2 = (byte)((int)c - 97) <= 25;
-			if (flag2)
+			if ((byte)(c - 97) <= 25)
 			{
 				result = true;
 			}
 			else
 			{
-				bool flag3 = (byte)((int)c - 48) <= 9;
-				if (flag3)
+				if ((byte)(c - 48) <= 9)
 				{
 					result = true;
 				}
 				else
 				{
-					bool flag4 = (int)c == 43;
-					if (flag4)
+					if (c == 43)
 					{
 						result = true;
 					}
 					else
 					{
-						bool flag5 = (int)c == 47;
-						if (flag5)
+						if (c == 47)
 						{
 							result = true;
 						}
 						else
 						{
-							result = ((int)c == 61);
+							result = (c == 61);
 						}
 					}
 				}
@@ -1320,7 +1299,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical][DebuggerStepThrough]
-	internal unsafe static fr* AllocEndPointHandle(fr* c)
+	internal unsafe static EndPointHandle* AllocEndPointHandle(EndPointHandle* c)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(int*)c = handle.ToInt32();
@@ -1328,7 +1307,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical][DebuggerStepThrough]
-	internal unsafe static void FreeEndPointHandle(fr* c)
+	internal unsafe static void FreeEndPointHandle(EndPointHandle* c)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
@@ -1337,7 +1316,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical][DebuggerStepThrough]
-	internal unsafe static fr* SetEndPoint(fr* c, System.Net.IPEndPoint t)
+	internal unsafe static EndPointHandle* SetEndPoint(EndPointHandle* c, System.Net.IPEndPoint t)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
@@ -1346,7 +1325,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical][DebuggerStepThrough]
-	internal unsafe static fs* AllocSocketHandle(fs* c)
+	internal unsafe static SocketHandle* AllocSocketHandle(SocketHandle* c)
 	{
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 		*(int*)c = handle.ToInt32();
@@ -1354,7 +1333,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical][DebuggerStepThrough]
-	internal unsafe static void FreeSocketHandle(fs* c)
+	internal unsafe static void FreeSocketHandle(SocketHandle* c)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
@@ -1363,7 +1342,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical][DebuggerStepThrough]
-	internal unsafe static fs* SetSocket(fs* c, System.Net.Sockets.Socket t)
+	internal unsafe static SocketHandle* SetSocket(SocketHandle* c, System.Net.Sockets.Socket t)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
@@ -1406,7 +1385,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static System.Net.Sockets.Socket GetSocket(fs* c)
+	internal unsafe static System.Net.Sockets.Socket GetSocket(SocketHandle* c)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
@@ -1430,7 +1409,7 @@ internal partial class Module1
 
 	internal unsafe static void SetVariantError(PROTABS.Variant* c, sbyte* error)
 	{
-		Module1.zr(c, error);
+		Module1.SetVariantText(c, error);
 		*(short*)((IntPtr)c + 8) = 0;
 		*(sbyte*)((IntPtr)c + 12) = 1;
 	}
@@ -1439,7 +1418,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static NativeStandard.j* GetRpcFactoryParameters(PROTABS.RPCProtocolFabrik* c, NativeStandard.j* f)
+	internal unsafe static std.map* GetRpcFactoryParameters(PROTABS.RPCProtocolFabrik* c, std.map* f)
 	{
 		return f;
 	}
@@ -1456,7 +1435,7 @@ internal partial class Module1
 	internal unsafe static bool RpcFactoryAccepts(PROTABS.RPCProtocolFabrik* c, PROTABS.Verbindung* f)
 	{
 		Module1.EnsureInitialized();
-		Module1.agh((PROTABS.BedingteVerbindungsfabrik*)c, f);
+		Module1.ConditionalFactoryAccepts((PROTABS.BedingteVerbindungsfabrik*)c, f);
 		return false;
 	}
 
@@ -1493,7 +1472,7 @@ internal partial class Module1
 		PROTABS.Variant* ptr = (PROTABS.Variant*)((IntPtr)c + 560);
 		Module1.ClearVariant(ptr);
 		Module1.InitVariant(ptr);
-		Module1.awf(ptr, v);
+		Module1.CopyVariant(ptr, v);
 		*(sbyte*)((IntPtr)c + 553) = 1;
 		return true;
 	}
@@ -1544,8 +1523,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* SkipSpaces(PROTABS.AbstractParser* c, sbyte* input)
 	{
-		bool flag = *input == 32;
-		if (flag)
+		if (*input == 32)
 		{
 			do
 			{
@@ -1564,8 +1542,7 @@ internal partial class Module1
 	internal unsafe static void* DeleteVariant(PROTABS.Variant* c, uint f)
 	{
 		Module1.ClearVariant(c);
-		bool flag = (f & 1u) > 0u;
-		if (flag)
+		if ((f & 1u) > 0u)
 		{
 			Module1.delete((void*)c);
 		}
@@ -1574,10 +1551,9 @@ internal partial class Module1
 
 	internal unsafe static void RunDispatchLoop(void* param)
 	{
-		Module1.tl = true;
-		Module1.tk = false;
-		bool flag = !Module1.tk;
-		if (flag)
+		Module1.dispatchRunning = true;
+		Module1.dispatchStopRequested = false;
+		if (!Module1.dispatchStopRequested)
 		{
 			do
 			{
@@ -1586,9 +1562,9 @@ internal partial class Module1
 				Module1.com_async_handler();
 				Module1.com_timer();
 			}
-			while (!Module1.tk);
+			while (!Module1.dispatchStopRequested);
 		}
-		Module1.tl = false;
+		Module1.dispatchRunning = false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1614,20 +1590,20 @@ internal partial class Module1
 		*(int*)((IntPtr)c + 60) = (int)f;
 	}
 
-	internal unsafe static IPC.cs* InitPipe(IPC.cs* c)
+	internal unsafe static IPC.Pipe* InitPipe(IPC.Pipe* c)
 	{
 		Module1.lpipe_init((uint*)c, 20);
 		return c;
 	}
 
-	internal unsafe static void* GetPipeMemory(IPC.cs* c)
+	internal unsafe static void* GetPipeMemory(IPC.Pipe* c)
 	{
 		return (void*)c;
 	}
 
 	internal unsafe static void SetVariantError(PROTABS.Variant* c, ushort errornum, sbyte* error)
 	{
-		Module1.zr(c, error);
+		Module1.SetVariantText(c, error);
 		*(ushort*)((IntPtr)c + 8) = errornum;
 		*(sbyte*)((IntPtr)c + 12) = 1;
 	}
@@ -1671,9 +1647,9 @@ internal partial class Module1
 		*(int*)((IntPtr)ptr + 20) = *(int*)((IntPtr)ptr + 12);
 	}
 
-	internal unsafe static IPC.cs* GetUssOutputPipe(PROTABS.USSVerbindung* c)
+	internal unsafe static IPC.Pipe* GetUssOutputPipe(PROTABS.USSVerbindung* c)
 	{
-		return (IPC.cs*)(*(int*)((IntPtr)c + 108) + 500);
+		return (IPC.Pipe*)(*(int*)((IntPtr)c + 108) + 500);
 	}
 
 	internal unsafe static void* AllocateBlock(int memsize)
@@ -1692,7 +1668,7 @@ internal partial class Module1
 		*(sbyte*)((IntPtr)c + 12) = 0;
 		*(sbyte*)((IntPtr)c + 16) = 0;
 		*(int*)((IntPtr)c + 4) = 0;
-		Module1.awf(c, v);
+		Module1.CopyVariant(c, v);
 		return c;
 	}
 
@@ -1760,7 +1736,7 @@ internal partial class Module1
 			uint num3 = sizeofarray;
 			do
 			{
-				Module1.awf(target, array);
+				Module1.CopyVariant(target, array);
 				target = (PROTABS.Variant*)((IntPtr)target + 40);
 				array = (PROTABS.Variant*)((IntPtr)array + 40);
 				num3 -= 1u;
@@ -2177,9 +2153,8 @@ internal partial class Module1
 	internal unsafe static float VariantToFloat(PROTABS.Variant* c)
 	{
 		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
-		bool flag = b == 13;
 		float result;
-		if (flag)
+		if (b == 13)
 		{
 			result = *(float*)c;
 		}
@@ -2222,9 +2197,8 @@ internal partial class Module1
 
 	internal unsafe static void* VariantToPointer(PROTABS.Variant* c)
 	{
-		bool flag = (sbyte)(*(int*)((IntPtr)c + 12)) == 14;
 		void* result;
-		if (flag)
+		if ((sbyte)(*(int*)((IntPtr)c + 12)) == 14)
 		{
 			result = (void*)(*(int*)c);
 		}
@@ -2305,9 +2279,9 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static NativeStandard.j* GetConnectionParameters(PROTABS.Verbindung* c)
+	internal unsafe static std.map* GetConnectionParameters(PROTABS.Verbindung* c)
 	{
-		return (NativeStandard.j*)((IntPtr)c + 4);
+		return (std.map*)((IntPtr)c + 4);
 	}
 
 	internal unsafe static ushort NullReadChar(void* handle)
@@ -2357,9 +2331,8 @@ internal partial class Module1
 	internal unsafe static bool DetachInterface(PROTABS.Verbindung* c)
 	{
 		uint num = (uint)(*(int*)((IntPtr)c + 32));
-		bool flag = num == 0u;
 		bool result;
-		if (flag)
+		if (num == 0u)
 		{
 			result = false;
 		}
@@ -2376,12 +2349,12 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static IPC.cs* DefaultGetInputPipe(PROTABS.Verbindung* c)
+	internal unsafe static IPC.Pipe* DefaultGetInputPipe(PROTABS.Verbindung* c)
 	{
 		return null;
 	}
 
-	internal unsafe static IPC.cs* DefaultGetOutputPipe(PROTABS.Verbindung* c)
+	internal unsafe static IPC.Pipe* DefaultGetOutputPipe(PROTABS.Verbindung* c)
 	{
 		return null;
 	}
@@ -2394,8 +2367,7 @@ internal partial class Module1
 	internal unsafe static void DestroySingleLock(PROTABS.SingleLock* c)
 	{
 		uint num = (uint)(*(int*)c);
-		bool flag = num != 0u;
-		if (flag)
+		if (num != 0u)
 		{
 			Module1.delete((void*)num);
 		}
@@ -2403,7 +2375,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyNullConnection(PROTABS.NullVerbindung* c)
 	{
-		Module1.awy((PROTABS.Verbindung*)c);
+		Module1.DestroyConnection((PROTABS.Verbindung*)c);
 	}
 
 	internal unsafe static ushort ReadSocketByte(void* handle)
@@ -2433,18 +2405,18 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static System.Net.IPEndPoint GetEndPoint(fr* c)
+	internal unsafe static System.Net.IPEndPoint GetEndPoint(EndPointHandle* c)
 	{
 		IntPtr value = new IntPtr(*(int*)c);
 		GCHandle gchandle = (GCHandle)value;
 		return (System.Net.IPEndPoint)gchandle.Target;
 	}
 
-	internal unsafe static IPC.jn* InitQueue(IPC.jn* c)
+	internal unsafe static IPC.Queue* InitQueue(IPC.Queue* c)
 	{
 		*(short*)((IntPtr)c + 16) = 1;
 		*(int*)((IntPtr)c + 12) = 4096;
-		IPC.jn* ptr = (IPC.jn*)((IntPtr)c + 20);
+		IPC.Queue* ptr = (IPC.Queue*)((IntPtr)c + 20);
 		*(int*)((IntPtr)c + 8) = (int)ptr;
 		*(int*)((IntPtr)c + 4) = (int)ptr;
 		*(int*)c = (int)ptr;

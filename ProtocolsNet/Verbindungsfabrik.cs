@@ -40,7 +40,7 @@ namespace ProtocolsNet {
 			sbyte* unsafeName = Module1.ToNativeString(name);
 
                 // prothreads-Hilfsfunktion aufrufen
-				c = (PROTABS.Verbindungsfabrik*)Module1.CreateVerbindungsFabrik(unsafeName);
+				c = Module1.CreateVerbindungsFabrik(unsafeName);
                 
                 // Konversiertes Memory wieder freigeben
 				Module1.delete(unsafeName);
@@ -61,8 +61,8 @@ namespace ProtocolsNet {
         }
 
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bitsCopied) {
-            if (bitsCopied) {
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 unsafe
                 {
                     ReleaseResources();

@@ -5,35 +5,35 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe com_connection_struct* oj;                        // static connection list
-    internal static unsafe com_connection_struct* com_start_of_dynamic_list; // dynamic connection list
-    internal static unsafe com_ifc_struct* ok;                               // interface list
-    internal static byte ol;                                                 // next interface id
+    internal static unsafe com_connection_struct* com_start_of_static_list;
+    internal static unsafe com_connection_struct* com_start_of_dynamic_list;
+    internal static unsafe com_ifc_struct* com_start_of_ifc_list;
+    internal static byte com_next_ifc_id;
     internal static int oi;
-    internal static bool tk;                                                 // dispatch loop: stop requested
-    internal static bool tl;                                                 // dispatch loop: running
+    internal static bool dispatchStopRequested;
+    internal static bool dispatchRunning;
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern unsafe void awf(PROTABS.Variant* c, PROTABS.Variant* v);
+    internal static extern unsafe void CopyVariant(PROTABS.Variant* c, PROTABS.Variant* v);
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern unsafe sbyte* awx(PROTABS.Variant* c);
+    internal static extern unsafe sbyte* GetVariantText(PROTABS.Variant* c);
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern unsafe void zr(PROTABS.Variant* c, sbyte* text);
+    internal static extern unsafe void SetVariantText(PROTABS.Variant* c, sbyte* text);
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern unsafe PROTABS.Verbindung* aym(PROTABS.NullVerbindungFabrik* f, NativeStandard.j* c, [MarshalAs(UnmanagedType.U1)] bool check);
+    internal static extern unsafe PROTABS.Verbindung* CreateNullConnection(PROTABS.NullVerbindungFabrik* f, std.map* c, [MarshalAs(UnmanagedType.U1)] bool check);
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern unsafe void ayk(PROTABS.Verbindungsfabrik* c);
+    internal static extern unsafe void DestroyFactory(PROTABS.Verbindungsfabrik* c);
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern unsafe void awy(PROTABS.Verbindung* c);
+    internal static extern unsafe void DestroyConnection(PROTABS.Verbindung* c);
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.ThisCall)]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool agh(PROTABS.BedingteVerbindungsfabrik* c, PROTABS.Verbindung* f);
+    internal static extern unsafe bool ConditionalFactoryAccepts(PROTABS.BedingteVerbindungsfabrik* c, PROTABS.Verbindung* f);
 
     [DllImport("prothreads.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern void com_dispatch_all();

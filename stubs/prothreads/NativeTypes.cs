@@ -46,10 +46,10 @@ namespace PROTABS
     internal struct _USS_CHANNEL_DATA { }
 }
 
-namespace NativeStandard
+namespace std
 {
     internal struct exception { }
-    internal struct j { }
+    internal struct map { } // the parameters of a connection or factory
     internal struct _Container_base0 { }
 }
 
@@ -62,18 +62,14 @@ namespace Protocols
 
 namespace IPC
 {
-    internal struct cs { }
-    internal struct jn { }
+    internal struct Pipe { }
+    internal struct PipeMessage { }
+    internal struct Queue { }
 }
 
 namespace ETHERNET
 {
     internal struct SHandler { }
-}
-
-namespace a
-{
-    internal struct ed { }
 }
 
 namespace ProtocolsNet
@@ -94,6 +90,6 @@ internal struct _COMMTIMEOUTS { }
 internal struct _COMSTAT { }
 internal struct _OVERLAPPED { }
 internal struct _SECURITY_ATTRIBUTES { }
-internal struct ec { }
-internal struct fr { }
-internal struct fs { }
+internal struct VerbindungHandle { } // GCHandle of a managed Verbindung
+internal struct EndPointHandle { }   // GCHandle of an IPEndPoint
+internal struct SocketHandle { }     // GCHandle of a Socket
