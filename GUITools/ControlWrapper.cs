@@ -21,8 +21,7 @@ namespace GUITools {
 
         private delegate object Invoker_Delegate(object[] args, MethodInfo mi);
         private object Invoker(object[] args, MethodInfo mi) {
-            object res = mi.Invoke(c, args);
-            return res;
+            return mi.Invoke(c, args);
         }
 
         public override IMessage Invoke(IMessage msg) {

@@ -75,25 +75,25 @@ namespace PMUvis
             int index = e.ProgressPercentage;
             int[] dataPair = (int[])e.UserState;
 
-            int rowIdex = this.dgv_AnwesenheitsArray.Rows.Add(index.ToString(), string.Empty, string.Empty);
+            int rowIndex = this.dgv_AnwesenheitsArray.Rows.Add(index.ToString(), string.Empty, string.Empty);
 
             switch (dataPair[0])
             {
                 case 1:
-                    this.dgv_AnwesenheitsArray[1, rowIdex].Style.BackColor = Color.Green;
+                    this.dgv_AnwesenheitsArray[1, rowIndex].Style.BackColor = Color.Green;
                     break;
                 case 2:
-                    this.dgv_AnwesenheitsArray[1, rowIdex].Style.BackColor = Color.Red;
+                    this.dgv_AnwesenheitsArray[1, rowIndex].Style.BackColor = Color.Red;
                     break;
             }
 
             switch (dataPair[1])
             {
                 case 1:
-                    this.dgv_AnwesenheitsArray[2, rowIdex].Style.BackColor = Color.Green;
+                    this.dgv_AnwesenheitsArray[2, rowIndex].Style.BackColor = Color.Green;
                     break;
                 case 2:
-                    this.dgv_AnwesenheitsArray[2, rowIdex].Style.BackColor = Color.Red;
+                    this.dgv_AnwesenheitsArray[2, rowIndex].Style.BackColor = Color.Red;
                     break;
             }
         }

@@ -33,7 +33,7 @@ namespace PMUvis
 
         public void doParameterUpdate(Doc doc, bool srParams, int pwd)
         {
-            Device.Instance.Server.SetParameter((ushort)2000, (ushort)0, pwd);     //Logon at USS
+            Device.Instance.Server.SetParameter(2000, 0, pwd);     //Logon at USS
             ArrayList channels = doc.GetDocData().GetKanaele();
 
             if (srParams)
@@ -76,7 +76,7 @@ namespace PMUvis
                 {
                     throw new Exception(GlobalResources.Resources.InvalidAddress);
                 }
-                doc_new.AddNewChannel(new ParamKanal((ushort)pnu, (ushort)(firstIndex + i), (object)(ushort)adressIntArray[i]));
+                doc_new.AddNewChannel(new ParamKanal((ushort)pnu, (ushort)(firstIndex + i), (ushort)adressIntArray[i]));
             }
             return doc_new;
         }

@@ -156,8 +156,8 @@ namespace PMUvis
 			this.Text = ratedCharacteristicText;
 
 			BackgroundWorker worker = new BackgroundWorker();
-			worker.DoWork += new DoWorkEventHandler(ConnectingWorker_DoWork);
-			worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(ConnectingWorker_RunWorkerCompleted);
+			worker.DoWork += new DoWorkEventHandler(LoadingWorker_DoWork);
+			worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(LoadingWorker_RunWorkerCompleted);
 
 			this.Cursor = Cursors.WaitCursor;
 			EnableFormControls(false);
@@ -244,17 +244,17 @@ namespace PMUvis
 			chart.Enabled = enabled;
 		}
 
-		private void ConnectingWorker_DoWork(object sender, DoWorkEventArgs e)
+		private void LoadingWorker_DoWork(object sender, DoWorkEventArgs e)
 		{
 
 			for (ushort row = 0; row < 11; row++)
 			{
-				int j = Convert.ToInt32(TitanConnection.USS.Device.Instance.Server.GetParameter(parameter, row));
-				phaseShiftValues[row] = Convert.ToDecimal(j / 100.0);
+				int value = Convert.ToInt32(TitanConnection.USS.Device.Instance.Server.GetParameter(parameter, row));
+				phaseShiftValues[row] = Convert.ToDecimal(value / 100.0);
 			}
 		}
 
-		private void ConnectingWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		private void LoadingWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			if (e.Error != null)
 			{
@@ -360,7 +360,6 @@ namespace PMUvis
 
 		private void CboType_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			ComboBox cboType = (ComboBox)sender;
 			int row = GetRow(sender);
 			decimal phaseShift = nudPhaseShift[row].Value;
 			TypeModified(row, phaseShift);
@@ -492,7 +491,6 @@ namespace PMUvis
 			}
 			EnsureRange(ref phaseShift, -30, 30);
 			nudPhaseShift[row].Value = Convert.ToDecimal(phaseShift);
-			cos = Math.Cos(MathUtils.DegreeToRadian(Convert.ToDouble(phaseShift)));
 			nudPhaseShift[row].ValueChanged += NudPhaseShift_ValueChanged;
 			nudCosPhi[row].ValueChanged += NudCosPhi_ValueChanged;
 		}

@@ -135,7 +135,7 @@ namespace PMUvis
         {
             if (e.Error != null)
             {
-                _ = MessageBox.Show(this, e.Error.Message, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(this, e.Error.Message, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 Close();
                 return;
             }
@@ -170,7 +170,7 @@ namespace PMUvis
             }
             if (!isValid)
             {
-                _ = MessageBox.Show(this, GlobalResources.Resources.InvalidIPAddressValue, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(this, GlobalResources.Resources.InvalidIPAddressValue, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return;
             }
             this.StartSaving();
@@ -204,10 +204,10 @@ namespace PMUvis
                 this.IPAF_Gateway.Enabled = true;
                 this.IPAF_IPAddress.Enabled = true;
                 this.IPAF_Subnetmask.Enabled = true;
-                _ = MessageBox.Show(this, e.Error.Message, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(this, e.Error.Message, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 return;
             }
-            _ = MessageBox.Show(this, GlobalResources.Resources.SettingsTakeEffectAfterRestart, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+            MessageBox.Show(this, GlobalResources.Resources.SettingsTakeEffectAfterRestart, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
             Close();
         }
     }

@@ -26,11 +26,11 @@ namespace PMUvis
 			Cursor = Cursors.WaitCursor;
 			try
 			{
-				operatingMode = Convert.ToInt32(Device.Instance.Server.GetParameter((ushort)1164, (ushort)0));
+				operatingMode = Convert.ToInt32(Device.Instance.Server.GetParameter(1164, 0));
 			}
 			catch (Exception exc)
 			{
-				_ = MessageBox.Show(this, exc.Message, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				MessageBox.Show(this, exc.Message, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				Close();
 			}
 			switch (operatingMode)
@@ -70,13 +70,12 @@ namespace PMUvis
 				this.Hide();
 				this.Visible = false;
 
-				SendingState ss = new SendingState();
-				_ = ss.ShowDialog(this);
+				new SendingState().ShowDialog(this);
 				Close();
 			}
 			else if (result.Contains("ERROR"))
 			{
-				_ = MessageBox.Show(this, GlobalResources.Resources.TaskNotAccepted, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				MessageBox.Show(this, GlobalResources.Resources.TaskNotAccepted, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 
 			Cursor = Cursors.Default;

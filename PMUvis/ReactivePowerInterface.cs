@@ -270,7 +270,7 @@ namespace PMUvis
     {
         ParamDoc doc = new ParamDoc();
 
-        doc.AddNewChannel(new ParamKanal(1238, 0, (int)Convert.ToDecimal(this.nud_CosPhiFix.Value)));
+        doc.AddNewChannel(new ParamKanal(1238, 0, (int)this.nud_CosPhiFix.Value));
         doc.AddNewChannel(new ParamKanal(1239, 0, Convert.ToInt16(this.nudGradient.Value)));
         doc.AddNewChannel(new ParamKanal(1232, 0, Convert.ToInt16(this.nudUpperCurrent.Value * 1000)));
         doc.AddNewChannel(new ParamKanal(1233, 0, Convert.ToInt16(this.nudLowerCurrent.Value * 1000)));
@@ -346,14 +346,12 @@ namespace PMUvis
       DataPoint p1;
       x = -20;
       y = Gradient * x + CosPhiFix;
-      y = y * 1.0;
       p1 = new DataPoint(x, y);
       double xA;
       double yA;
       DataPoint p2;
       xA = 20;
       yA = Gradient * xA + CosPhiFix;
-      yA = yA * 1.0;
       p2 = new DataPoint(xA, yA);
       Series graph1 = new Series();
       graph1.Points.Add(p1);
@@ -451,14 +449,12 @@ namespace PMUvis
         DataPoint p1;
         x = -20;
         y = Gradient * x + CosPhiFix;
-        y = y * 1.0;
         p1 = new DataPoint(x, y);
         double xA;
         double yA;
         DataPoint p2;
         xA = 20;
         yA = Gradient * xA + CosPhiFix;
-        yA = yA * 1.0;
         p2 = new DataPoint(xA, yA);
         Series graph1 = new Series();
         graph1.Points.Add(p1);

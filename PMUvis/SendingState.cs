@@ -78,7 +78,7 @@ namespace PMUvis
             }
             string progress = (string)e.UserState;
             uint[][] parse = ParseResult(progress);
-            double percentage = this.CalcultateSendingProgress(parse);
+            double percentage = this.CalculateSendingProgress(parse);
             this.pbSendingState.Value = Convert.ToInt32(percentage);
             for (int i = 0; i < 32; i++)
             {
@@ -104,19 +104,17 @@ namespace PMUvis
             this.dgvResponses.Invalidate();
         }
 
-        private double CalcultateSendingProgress(uint[][] data)
+        private double CalculateSendingProgress(uint[][] data)
         {
-            double sending = 0;
-            int unused = 0;
+            int noticed = 0;
             for (int i = 0; i < 32; i++)
             {
                 if (this.Noticed(data[i]))
                 {
-                    unused++;
+                    noticed++;
                 }
             }
-            sending = (((double)unused) / ((double)32)) * 100;
-            return sending;
+            return (double)noticed / 32 * 100;
         }
 
         private bool Noticed(uint[] busses)
@@ -126,7 +124,7 @@ namespace PMUvis
 
         private static uint[][] ParseResult(string rawData)
         {
-            string data = (string)rawData.Clone();
+            string data = rawData;
             data = data.Replace("{{", string.Empty);
             data = data.Replace("}}", string.Empty);
             string[] allBusResponses = Regex.Split(data, "},{");

@@ -30,8 +30,7 @@ namespace PMUvis
             EnableFormElements(false);
             this.Cursor = Cursors.WaitCursor;
 
-            BackgroundWorker initWorker;
-            initWorker = new BackgroundWorker();
+            BackgroundWorker initWorker = new BackgroundWorker();
             initWorker.DoWork += new DoWorkEventHandler(InitWorker_DoWork);
             initWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(InitWorker_RunWorkerCompleted);
             initWorker.RunWorkerAsync();
@@ -105,8 +104,7 @@ namespace PMUvis
             EnableFormElements(false);
             this.Cursor = Cursors.WaitCursor;
 
-            BackgroundWorker setWorker;
-            setWorker = new BackgroundWorker();
+            BackgroundWorker setWorker = new BackgroundWorker();
             setWorker.DoWork += new DoWorkEventHandler(SavingWorker_DoWork);
             setWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(SavingWorker_RunWorkerCompleted);
             setWorker.RunWorkerAsync();

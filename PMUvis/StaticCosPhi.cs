@@ -114,7 +114,7 @@ namespace PMUvis
             Cursor = Cursors.WaitCursor;
             EnableFormControls(false);
 
-            float staticPhaseShiftValue = (float)(float)nudStaticPhaseShift.Value * 100; //phi = static degree * 100
+            float staticPhaseShiftValue = (float)nudStaticPhaseShift.Value * 100; //phi = static degree * 100
             ParamDoc doc = new ParamDoc();
             doc.AddNewChannel(new ParamKanal(1166, 0, staticPhaseShiftValue));
             Business.Instance.doParameterUpdate(doc, true, 72555);

@@ -12,10 +12,9 @@ namespace PMUvis
         }
         public static decimal String2Decimal(String numberStr)
         {   //InvariantCulture benutzen, da hier der Dezimalseparator "." erwartet wird
-            bool ok = false;
             decimal number;
             const NumberStyles style = NumberStyles.Number;
-            ok = Decimal.TryParse(numberStr, style, CultureInfo.InvariantCulture, out number);
+            bool ok = Decimal.TryParse(numberStr, style, CultureInfo.InvariantCulture, out number);
             if (ok == false)
             {
                 Log.Instance.writeLine(String.Format("Could not convert String '{0}' to Decimal!", numberStr));
@@ -39,8 +38,7 @@ namespace PMUvis
             }
             try
             {
-                string retVal = String.Format(format, arguments);
-                return retVal;
+                return String.Format(format, arguments);
             }
             catch (Exception)
             {
