@@ -269,11 +269,11 @@ internal partial class Module1
 
 	internal unsafe static byte* GetVariantBinaryData(PROTABS.Variant* c)
 	{
-		uint num = (uint)(*(int*)((IntPtr)c + 4));
+		uint data = (uint)(*(int*)((IntPtr)c + 4));
 		IntPtr ptr;
-		if (num != 0u)
+		if (data != 0u)
 		{
-			ptr = (IntPtr)num;
+			ptr = (IntPtr)data;
 		}
 		else
 		{
@@ -294,18 +294,18 @@ internal partial class Module1
 
 	internal unsafe static sbyte* ToNativeString(string s)
 	{
-		char[] array = s.ToCharArray();
-		int num = array.Length;
-		sbyte* ptr = (sbyte*)Module1.AllocateRaw((uint)(num + 1));
+		char[] chars = s.ToCharArray();
+		int length = chars.Length;
+		sbyte* ptr = (sbyte*)Module1.AllocateRaw((uint)(length + 1));
 		int i = 0;
-		if (0 < num)
+		if (0 < length)
 		{
 			do
 			{
-				ptr[i] = (sbyte)array[i];
+				ptr[i] = (sbyte)chars[i];
 				i++;
 			}
-			while (i < num);
+			while (i < length);
 		}
 		ptr[i] = 0;
 		return ptr;
@@ -313,93 +313,93 @@ internal partial class Module1
 
 	internal unsafe static object VariantToObject(PROTABS.Variant* v)
 	{
-		sbyte value = (sbyte)(*(int*)((IntPtr)v + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)v + 12));
 		object result = null;
-		if (value == 15)
+		if (type == 15)
 		{
 			ProtocolsNet.Unknown32Data unknown32Data = new ProtocolsNet.Unknown32Data();
 			unknown32Data.data = (uint)(*(int*)v);
 			result = unknown32Data;
 		}
-		else if (value == 5)
+		else if (type == 5)
 		{
 			result = Module1.VariantToInt(v);
 		}
-		else if (value == 6)
+		else if (type == 6)
 		{
 			result = Module1.VariantToUInt(v);
 		}
-		else if (value == 11)
+		else if (type == 11)
 		{
 			result = Module1.VariantToLong(v);
 		}
-		else if (value == 12)
+		else if (type == 12)
 		{
 			result = Module1.VariantToULong(v);
 		}
-		else if (value == 8)
+		else if (type == 8)
 		{
 			result = Module1.VariantToByte(v);
 		}
-		else if (value == 13)
+		else if (type == 13)
 		{
 			result = Module1.VariantToFloat(v);
 		}
-		else if (value == 2)
+		else if (type == 2)
 		{
 			result = new string(Module1.GetVariantText(v));
 		}
-		else if (value == 3)
+		else if (type == 3)
 		{
-			int num = *(int*)v;
-			uint num2 = (uint)(*(int*)((IntPtr)v + 4));
-			sbyte* ptr2;
-			if (num2 != 0u)
+			int length = *(int*)v;
+			uint data = (uint)(*(int*)((IntPtr)v + 4));
+			sbyte* bytes;
+			if (data != 0u)
 			{
-				ptr2 = (sbyte*)num2;
+				bytes = (sbyte*)data;
 			}
 			else
 			{
-				ptr2 = (sbyte*)((IntPtr)v + 16);
+				bytes = (sbyte*)((IntPtr)v + 16);
 			}
-			byte[] array = new byte[num];
+			byte[] array = new byte[length];
 			int i = 0;
-			if (0 < num)
+			if (0 < length)
 			{
 				do
 				{
-					array[i] = (byte)ptr2[i];
+					array[i] = (byte)bytes[i];
 					i++;
 				}
-				while (i < num);
+				while (i < length);
 			}
 			result = array;
 		}
 		else
 		{
-			if (value == 1)
+			if (type == 1)
 			{
 				throw new Exception(new string(Module1.GetVariantText(v)));
 			}
-			if (value == 16)
+			if (type == 16)
 			{
-				int num3 = *(int*)v;
-				object[] array2 = new object[num3];
+				int count = *(int*)v;
+				object[] items = new object[count];
 				int j = 0;
-				if (0 < num3)
+				if (0 < count)
 				{
-					int num4 = *(int*)((IntPtr)v + 4);
-					int num5 = 0;
+					int elements = *(int*)((IntPtr)v + 4);
+					int offset = 0;
 					do
 					{
-						int* ptr = (int*)(num5 + num4);
-						array2[j] = Module1.VariantToObject((PROTABS.Variant*)ptr);
+						int* element = (int*)(offset + elements);
+						items[j] = Module1.VariantToObject((PROTABS.Variant*)element);
 						j++;
-						num5 += 40;
+						offset += 40;
 					}
-					while (j < num3);
+					while (j < count);
 				}
-				result = array2;
+				result = items;
 			}
 		}
 		return result;
@@ -557,23 +557,23 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool MyStringLess(PROTABS.MyString* c, PROTABS.MyString* s)
 	{
-		sbyte b = *(sbyte*)c;
-		sbyte b2 = *(sbyte*)s;
+		sbyte cChar = *(sbyte*)c;
+		sbyte sChar = *(sbyte*)s;
 		sbyte* ptr = (sbyte*)s;
-		if (b >= b2)
+		if (cChar >= sChar)
 		{
 			long offset = (sbyte*)c - (sbyte*)s;
 			do
 			{
-				if (b > b2 || b == 0)
+				if (cChar > sChar || cChar == 0)
 				{
 					return false;
 				}
 				ptr++;
-				b = ptr[offset];
-				b2 = *ptr;
+				cChar = ptr[offset];
+				sChar = *ptr;
 			}
-			while (b >= b2);
+			while (cChar >= sChar);
 		}
 		return true;
 	}
@@ -908,36 +908,36 @@ internal partial class Module1
 			return 0;
 		}
 		byte* pipe = (byte*)pipemem;
-		int num = 3;
-		uint num2 = (uint)(*(int*)(pipe + 24));
+		int tries = 3;
+		uint slot = (uint)(*(int*)(pipe + 24));
 		do
 		{
-			if (Module1.InterlockedExchange((int*)(pipe + num2 * 4u), 1) == 0)
+			if (Module1.InterlockedExchange((int*)(pipe + slot * 4u), 1) == 0)
 			{
-				if (*(int*)(pipe + num2 * 4u + 12) == -1)
+				if (*(int*)(pipe + slot * 4u + 12) == -1)
 				{
-					uint* ptr = (uint*)(*(int*)(pipe + num2 * 4u + 32));
-					uint num3 = (uint)(*(int*)(pipe + 28));
-					int num4;
-					if ((uint)size < num3)
+					uint* source = (uint*)(*(int*)(pipe + slot * 4u + 32));
+					uint capacity = (uint)(*(int*)(pipe + 28));
+					int count;
+					if ((uint)size < capacity)
 					{
-						num4 = size;
+						count = size;
 					}
 					else
 					{
-						num4 = (int)num3;
+						count = (int)capacity;
 					}
-					int bytes = num4 << 2;
-					Module1.memmove((void*)buffer, (void*)ptr, (uint)bytes);
-					*(int*)(pipe + num2 * 4u) = 0;
+					int bytes = count << 2;
+					Module1.memmove((void*)buffer, (void*)source, (uint)bytes);
+					*(int*)(pipe + slot * 4u) = 0;
 					return bytes >> 2;
 				}
-				num--;
-				*(int*)(pipe + num2 * 4u) = 0;
+				tries--;
+				*(int*)(pipe + slot * 4u) = 0;
 			}
-			num2 = (num2 + 1u) % 3u;
+			slot = (slot + 1u) % 3u;
 		}
-		while (num != 0);
+		while (tries != 0);
 		return 0;
 	}
 
@@ -948,52 +948,52 @@ internal partial class Module1
 			return 0;
 		}
 		byte* pipe = (byte*)pipemem;
-		uint num = (uint)(*(int*)(pipe + 24) + 1) % 3u;
-		if (Module1.InterlockedExchange((int*)(pipe + num * 4u), 1) != 0)
+		uint slot = (uint)(*(int*)(pipe + 24) + 1) % 3u;
+		if (Module1.InterlockedExchange((int*)(pipe + slot * 4u), 1) != 0)
 		{
 			do
 			{
-				num = (num + 1u) % 3u;
+				slot = (slot + 1u) % 3u;
 			}
-			while (Module1.InterlockedExchange((int*)(pipe + num * 4u), 1) != 0);
+			while (Module1.InterlockedExchange((int*)(pipe + slot * 4u), 1) != 0);
 		}
-		int num2 = *(int*)(pipe + num * 4u + 32);
-		uint num4 = (uint)(*(int*)(pipe + 28));
-		int num5;
-		if ((uint)size < num4)
+		int target = *(int*)(pipe + slot * 4u + 32);
+		uint capacity = (uint)(*(int*)(pipe + 28));
+		int count;
+		if ((uint)size < capacity)
 		{
-			num5 = size;
+			count = size;
 		}
 		else
 		{
-			num5 = (int)num4;
+			count = (int)capacity;
 		}
-		int num3 = num5 << 2;
-		Module1.memmove((void*)num2, (void*)buffer, (uint)num3);
-		*(int*)(pipe + num * 4u + 12) = -1;
-		*(int*)(pipe + num * 4u) = 0;
-		*(int*)(pipe + 24) = (int)num;
-		return num3 >> 2;
+		int bytes = count << 2;
+		Module1.memmove((void*)target, (void*)buffer, (uint)bytes);
+		*(int*)(pipe + slot * 4u + 12) = -1;
+		*(int*)(pipe + slot * 4u) = 0;
+		*(int*)(pipe + 24) = (int)slot;
+		return bytes >> 2;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool QUEUE_Put(_QUEUE_Struct* Qp, void* Op)
 	{
-		ushort num2 = *(ushort*)((IntPtr)Qp + 16);
-		int num = *(int*)Qp;
-		uint next = (uint)num + num2;
-		uint num4 = (uint)(*(int*)((IntPtr)Qp + 8));
-		if (!(next < (uint)(*(int*)((IntPtr)Qp + 12) * num2 + (int)num4)))
+		ushort itemSize = *(ushort*)((IntPtr)Qp + 16);
+		int write = *(int*)Qp;
+		uint next = (uint)write + itemSize;
+		uint start = (uint)(*(int*)((IntPtr)Qp + 8));
+		if (!(next < (uint)(*(int*)((IntPtr)Qp + 12) * itemSize + (int)start)))
 		{
-			next = num4;
+			next = start;
 		}
 		if (next == (uint)(*(int*)((IntPtr)Qp + 4)))
 		{
 			return false;
 		}
-		byte* target = (byte*)num;
+		byte* target = (byte*)write;
 		byte* source = (byte*)Op;
-		for (uint num6 = 0u; num6 < *(ushort*)((IntPtr)Qp + 16); num6 += 1u)
+		for (uint i = 0u; i < *(ushort*)((IntPtr)Qp + 16); i += 1u)
 		{
 			*target = *source;
 			target++;
@@ -1006,21 +1006,21 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool QUEUE_Get(_QUEUE_Struct* Qp, void* Op)
 	{
-		uint num = (uint)(*(int*)((IntPtr)Qp + 4));
-		if (*(int*)Qp == (int)num)
+		uint read = (uint)(*(int*)((IntPtr)Qp + 4));
+		if (*(int*)Qp == (int)read)
 		{
 			return false;
 		}
-		ushort num2 = *(ushort*)((IntPtr)Qp + 16);
-		uint next = num + num2;
-		uint num4 = (uint)(*(int*)((IntPtr)Qp + 8));
-		if (next == (uint)(*(int*)((IntPtr)Qp + 12) * num2 + (int)num4))
+		ushort itemSize = *(ushort*)((IntPtr)Qp + 16);
+		uint next = read + itemSize;
+		uint start = (uint)(*(int*)((IntPtr)Qp + 8));
+		if (next == (uint)(*(int*)((IntPtr)Qp + 12) * itemSize + (int)start))
 		{
-			next = num4;
+			next = start;
 		}
 		byte* target = (byte*)Op;
-		byte* source = (byte*)num;
-		for (uint num5 = 0u; num5 < *(ushort*)((IntPtr)Qp + 16); num5 += 1u)
+		byte* source = (byte*)read;
+		for (uint i = 0u; i < *(ushort*)((IntPtr)Qp + 16); i += 1u)
 		{
 			*target = *source;
 			target++;
@@ -1033,14 +1033,14 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool QUEUE_PeekNext(_QUEUE_Struct* Qp, void* Op)
 	{
-		uint num = (uint)(*(int*)((IntPtr)Qp + 4));
-		if (*(int*)Qp == (int)num)
+		uint read = (uint)(*(int*)((IntPtr)Qp + 4));
+		if (*(int*)Qp == (int)read)
 		{
 			return false;
 		}
 		byte* target = (byte*)Op;
-		byte* source = (byte*)num;
-		for (uint num2 = 0u; num2 < *(ushort*)((IntPtr)Qp + 16); num2 += 1u)
+		byte* source = (byte*)read;
+		for (uint i = 0u; i < *(ushort*)((IntPtr)Qp + 16); i += 1u)
 		{
 			*target = *source;
 			target++;
@@ -1681,28 +1681,28 @@ internal partial class Module1
 
 	internal unsafe static void ClearVariant(PROTABS.Variant* c)
 	{
-		uint num = (uint)(*(int*)((IntPtr)c + 4));
-		if (num != 0u)
+		uint data = (uint)(*(int*)((IntPtr)c + 4));
+		if (data != 0u)
 		{
 			if ((sbyte)(*(int*)((IntPtr)c + 12)) == 16)
 			{
-				uint num2 = 0u;
+				uint i = 0u;
 				if (0u < (uint)(*(int*)c))
 				{
-					int num3 = 0;
+					int offset = 0;
 					do
 					{
-						Module1.ClearVariant((PROTABS.Variant*)(num3 + *(int*)((IntPtr)c + 4)));
-						num2 += 1u;
-						num3 += 40;
+						Module1.ClearVariant((PROTABS.Variant*)(offset + *(int*)((IntPtr)c + 4)));
+						i += 1u;
+						offset += 40;
 					}
-					while (num2 < (uint)(*(int*)c));
+					while (i < (uint)(*(int*)c));
 				}
 				Module1.delete((void*)(*(int*)((IntPtr)c + 4)));
 			}
 			else
 			{
-				Module1.delete((void*)num);
+				Module1.delete((void*)data);
 			}
 		}
 		*(int*)((IntPtr)c + 4) = 0;
@@ -1716,32 +1716,32 @@ internal partial class Module1
 		*(int*)((IntPtr)c + 4) = (int)Module1.AllocateRaw(sizeofarray * 40u);
 		if (0u < sizeofarray)
 		{
-			int num = 0;
-			uint num2 = sizeofarray;
+			int offset = 0;
+			uint left = sizeofarray;
 			do
 			{
-				byte* element = (byte*)(*(int*)((IntPtr)c + 4) + num);
+				byte* element = (byte*)(*(int*)((IntPtr)c + 4) + offset);
 				*(sbyte*)(element + 12) = 0;
 				*(sbyte*)(element + 16) = 0;
 				*(int*)(element + 4) = 0;
-				num += 40;
-				num2 -= 1u;
+				offset += 40;
+				left -= 1u;
 			}
-			while (num2 > 0u);
+			while (left > 0u);
 		}
 		*(int*)c = (int)sizeofarray;
 		PROTABS.Variant* target = (PROTABS.Variant*)(*(int*)((IntPtr)c + 4));
 		if (0u < sizeofarray)
 		{
-			uint num3 = sizeofarray;
+			uint left = sizeofarray;
 			do
 			{
 				Module1.CopyVariant(target, array);
 				target = (PROTABS.Variant*)((IntPtr)target + 40);
 				array = (PROTABS.Variant*)((IntPtr)array + 40);
-				num3 -= 1u;
+				left -= 1u;
 			}
-			while (num3 > 0u);
+			while (left > 0u);
 		}
 		return c;
 	}
@@ -1749,8 +1749,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool VariantToBool(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
-		switch (b)
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -1774,9 +1774,9 @@ internal partial class Module1
 
 	internal unsafe static int VariantToInt(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		int result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -1793,15 +1793,15 @@ internal partial class Module1
 			result = (int)(*(short*)c);
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (int)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (*(byte*)c == 0) ? 0 : 1;
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (int)((double)(*(float*)c));
 			}
@@ -1816,9 +1816,9 @@ internal partial class Module1
 
 	internal unsafe static uint VariantToUInt(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		uint result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -1835,15 +1835,15 @@ internal partial class Module1
 			result = (uint)(*(short*)c);
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (uint)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (*(byte*)c == 0) ? 0u : 1u;
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (uint)((double)(*(float*)c));
 			}
@@ -1858,9 +1858,9 @@ internal partial class Module1
 
 	internal unsafe static sbyte VariantToChar(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		sbyte result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -1877,15 +1877,15 @@ internal partial class Module1
 			result = (sbyte)(*(short*)c);
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (sbyte)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (sbyte)((*(byte*)c == 0) ? 0 : 1);
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (sbyte)((int)((double)(*(float*)c)));
 			}
@@ -1900,9 +1900,9 @@ internal partial class Module1
 
 	internal unsafe static sbyte VariantToSByte(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		sbyte result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -1919,15 +1919,15 @@ internal partial class Module1
 			result = (sbyte)(*(short*)c);
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (sbyte)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (sbyte)((*(byte*)c == 0) ? 0 : 1);
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (sbyte)((int)((double)(*(float*)c)));
 			}
@@ -1942,9 +1942,9 @@ internal partial class Module1
 
 	internal unsafe static byte VariantToByte(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		byte result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -1961,15 +1961,15 @@ internal partial class Module1
 			result = (byte)(*(short*)c);
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (byte)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (byte)((*(byte*)c == 0) ? 0 : 1);
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (byte)((uint)((double)(*(float*)c)) & 255u);
 			}
@@ -1984,9 +1984,9 @@ internal partial class Module1
 
 	internal unsafe static ushort VariantToUShort(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		ushort result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -2003,15 +2003,15 @@ internal partial class Module1
 			result = *(ushort*)c;
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = *(ushort*)((IntPtr)c + 8);
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (ushort)((*(byte*)c == 0) ? 0 : 1);
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (ushort)((uint)((double)(*(float*)c)) & 65535u);
 			}
@@ -2026,9 +2026,9 @@ internal partial class Module1
 
 	internal unsafe static uint VariantToULong(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		uint result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -2045,15 +2045,15 @@ internal partial class Module1
 			result = (uint)(*(short*)c);
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (uint)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (*(byte*)c == 0) ? 0u : 1u;
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (uint)((double)(*(float*)c));
 			}
@@ -2068,9 +2068,9 @@ internal partial class Module1
 
 	internal unsafe static short VariantToShort(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		short result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -2087,15 +2087,15 @@ internal partial class Module1
 			result = *(short*)c;
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (short)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (short)((*(byte*)c == 0) ? 0 : 1);
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (short)((int)((double)(*(float*)c)));
 			}
@@ -2110,9 +2110,9 @@ internal partial class Module1
 
 	internal unsafe static int VariantToLong(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		int result;
-		switch (b)
+		switch (type)
 		{
 		case 5:
 		case 6:
@@ -2129,15 +2129,15 @@ internal partial class Module1
 			result = (int)(*(short*)c);
 			break;
 		default:
-			if (b == 1)
+			if (type == 1)
 			{
 				result = (int)(*(ushort*)((IntPtr)c + 8));
 			}
-			else if (b == 4)
+			else if (type == 4)
 			{
 				result = (*(byte*)c == 0) ? 0 : 1;
 			}
-			else if (b == 13)
+			else if (type == 13)
 			{
 				result = (int)((double)(*(float*)c));
 			}
@@ -2152,15 +2152,15 @@ internal partial class Module1
 
 	internal unsafe static float VariantToFloat(PROTABS.Variant* c)
 	{
-		sbyte b = (sbyte)(*(int*)((IntPtr)c + 12));
+		sbyte type = (sbyte)(*(int*)((IntPtr)c + 12));
 		float result;
-		if (b == 13)
+		if (type == 13)
 		{
 			result = *(float*)c;
 		}
 		else
 		{
-			switch (b)
+			switch (type)
 			{
 			case 5:
 			case 6:
@@ -2177,11 +2177,11 @@ internal partial class Module1
 				result = (float)(*(short*)c);
 				break;
 			default:
-				if (b == 1)
+				if (type == 1)
 				{
 					result = (float)(*(ushort*)((IntPtr)c + 8));
 				}
-				else if (b == 4)
+				else if (type == 4)
 				{
 					result = (*(byte*)c != 0) ? 1f : 0f;
 				}
@@ -2330,15 +2330,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool DetachInterface(PROTABS.Verbindung* c)
 	{
-		uint num = (uint)(*(int*)((IntPtr)c + 32));
+		uint ifc = (uint)(*(int*)((IntPtr)c + 32));
 		bool result;
-		if (num == 0u)
+		if (ifc == 0u)
 		{
 			result = false;
 		}
 		else
 		{
-			Module1.com_ifc_remove((com_ifc_struct*)num);
+			Module1.com_ifc_remove((com_ifc_struct*)ifc);
 			*(int*)((IntPtr)c + 32) = 0;
 			result = true;
 		}
@@ -2366,10 +2366,10 @@ internal partial class Module1
 
 	internal unsafe static void DestroySingleLock(PROTABS.SingleLock* c)
 	{
-		uint num = (uint)(*(int*)c);
-		if (num != 0u)
+		uint handle = (uint)(*(int*)c);
+		if (handle != 0u)
 		{
-			Module1.delete((void*)num);
+			Module1.delete((void*)handle);
 		}
 	}
 
