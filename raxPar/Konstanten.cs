@@ -221,11 +221,11 @@ public class Konstanten
 
     public class TextForConstantWithValue
     {
-        public TextForConstantWithValue(string s1, string s2, int v)
+        public TextForConstantWithValue(string dorbetec_const, string dbtxt, int wert)
         {
-            DORBETEC_Const = s1;
-            DB_Text = s2;
-            Konstanten_Wert = v;
+            DORBETEC_Const = dorbetec_const;
+            DB_Text = dbtxt;
+            Konstanten_Wert = wert;
         }
 
         public string DORBETEC_Const;
