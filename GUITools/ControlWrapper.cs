@@ -33,6 +33,8 @@ namespace GUITools {
             for(int i = 0; i < args.Length; i++) {
                 if(args[i]!=null)
                     argsTypes[i] = args[i].GetType();
+                else
+                    argsTypes[i] = ((Type[])methodProps["__MethodSignature"])[i];
             }
 
             MethodInfo mi = null;

@@ -47,6 +47,9 @@ public class LibraryTests
         Assert.Equal("from worker", wrapped.Text);
         Assert.Equal(uiThread, label.SetOnThread);
         Assert.NotEqual(uiThread, Thread.CurrentThread.ManagedThreadId);
+        int ranOn = 0; // an overload is found by its declared types where an argument is null
+        wrapped.Invoke(new Action(() => ranOn = Thread.CurrentThread.ManagedThreadId), null);
+        Assert.Equal(uiThread, ranOn);
         ControlWrapper<Form>.Create(form).Close();
         ui.Join(20000);
     }
