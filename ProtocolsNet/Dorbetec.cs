@@ -132,7 +132,7 @@ namespace ProtocolsNet {
         public abstract Byte[] DATLOG_GetData(System.String fromDate, System.String toDate, params System.UInt32[] PNUnIND);
         [CallMethod("DORBETEC.DATLOG_Format")]
         public abstract System.String DATLOG_Format();
-        [CallMethod("DORBETEC.DATLOG_Format")]
+        [CallMethod("DORBETEC.DATLOG_QuickFormat")]
         public abstract System.String DATLOG_QuickFormat();
         [CallMethod("DORBETEC.TitanTop.intern.Directcall")]
         public abstract System.String intern_directcall(System.String input);

@@ -96,7 +96,7 @@ namespace ProtocolsNet
         }
 
         public virtual Int64 ToInt64(IFormatProvider provider) { 
-            return (Int32)data; 
+            return (Int64)data; 
         }
 
         public virtual UInt64 ToUInt64(IFormatProvider provider) { 

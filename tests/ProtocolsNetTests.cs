@@ -11,7 +11,8 @@ using Xunit;
 public class ProtocolsNetTests
 {
     // A tiny device on 127.0.0.1 speaking the wire format (stubs/prothreads/Verbindungen.cs) to one client:
-    // SetParameter stores, GetParameter reads back or answers an error, Directcall echoes, anything else "i:3".
+    // SetParameter stores, GetParameter reads back or answers an error, Directcall echoes, DATLOG_ calls answer their
+    // method name, anything else "i:3".
     static int StartDevice()
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -31,6 +32,7 @@ public class ProtocolsNetTests
                     if (f[0] == "DORBETEC.SetParameter") { table[key] = f[3]; writer.WriteLine("n:"); }
                     else if (f[0] == "DORBETEC.GetParameter") writer.WriteLine(table[key] ?? "e:unknown parameter " + key);
                     else if (f[0] == "DORBETEC.TitanTop.intern.Directcall") writer.WriteLine(f[1]);
+                    else if (f[0].StartsWith("DORBETEC.DATLOG_")) writer.WriteLine("s:" + f[0]);
                     else writer.WriteLine("i:3");
                 }
             }
@@ -67,6 +69,7 @@ public class ProtocolsNetTests
             Assert.Equal("a\tb\\c\nd", server.intern_directcall("a\tb\\c\nd"));
             Assert.Equal((ushort)3, server.PARAM_GetRWCfor(405)); // "i:3" converted to the declared UInt16
             Assert.Equal("3", server.GetFirmwareVersion());       // "i:3" converted to the declared String
+            Assert.Equal("DORBETEC.DATLOG_QuickFormat", server.DATLOG_QuickFormat());
         }
     }
 
@@ -115,7 +118,7 @@ public class ProtocolsNetTests
         Assert.Equal(-2, n.AsS32);
         Assert.Equal((short)-2, n.AsS16);
         Assert.Equal((byte)254, n.AsU8);
-        Assert.Equal(-2L, Convert.ToInt64(n));
+        Assert.Equal(4294967294L, Convert.ToInt64(n));
         Assert.Equal(4294967294UL, Convert.ToUInt64(n));
         Assert.Equal(4294967294.0, Convert.ToDouble(n));
         Assert.Equal(4294967294f, Convert.ToSingle(n));
