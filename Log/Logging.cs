@@ -10,6 +10,7 @@ namespace Logging
     {
         private string logFilename;
         private static Log instance;
+        private static readonly object sync = new object();
 
         private bool toConsole;
         private bool toLogFile;
@@ -24,12 +25,15 @@ namespace Logging
         {
             get
             {
-                if (instance == null)
+                lock (sync)
                 {
-                    instance = new Log();
+                    if (instance == null)
+                    {
+                        instance = new Log();
 
+                    }
+                    return instance;
                 }
-                return instance;
             }
             
         }
@@ -58,11 +62,14 @@ namespace Logging
 
         public void write(String text)
         {
-            if (toConsole)
-                Console.Write(text);
-            if (toLogFile)
-                System.IO.File.AppendAllText(logFilename + ".log", text);
-            logFileInMemory += text;
+            lock (sync)
+            {
+                if (toConsole)
+                    Console.Write(text);
+                if (toLogFile)
+                    System.IO.File.AppendAllText(logFilename + ".log", text);
+                logFileInMemory += text;
+            }
         }
 
         public void writeLine(String text)
@@ -110,7 +117,7 @@ namespace Logging
                 byte[] fromEncrypt = new byte[binary.Length];
                 int bytesRead = csDecryptStream.Read(fromEncrypt, 0, fromEncrypt.Length);
 
-                return new ASCIIEncoding().GetString(fromEncrypt, 0, bytesRead); 
+                return new UTF8Encoding().GetString(fromEncrypt, 0, bytesRead); 
             } 
             catch (CryptographicException e) 
             { 
@@ -130,7 +137,7 @@ namespace Logging
                 CryptoStreamMode.Write); 
  
 
-                byte[] fromStrings = new ASCIIEncoding().GetBytes(input);
+                byte[] fromStrings = new UTF8Encoding().GetBytes(input);
                 csEncryptStream.Write(fromStrings, 0, fromStrings.Length);
                 csEncryptStream.FlushFinalBlock();
                 byte[] toBinary = msEncrypt.ToArray();

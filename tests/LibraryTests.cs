@@ -59,11 +59,22 @@ public class LibraryTests
     {
         string folder = Path.Combine(Path.GetTempPath(), "LogTest" + Guid.NewGuid().ToString("N"));
         Log.Instance.startNewLog(folder);
-        Log.Instance.writeLine("line one");
+        Log.Instance.ToLogFile = true;
+        Thread[] writers = Enumerable.Range(0, 4).Select(t => new Thread(() =>
+        {
+            for (int i = 0; i < 500; i++) Log.Instance.writeLine("worker line");
+        })).ToArray();
+        Array.ForEach(writers, w => w.Start());
+        Array.ForEach(writers, w => w.Join());
+        Log.Instance.ToLogFile = false;
+        Log.Instance.writeLine("line one über");
         Log.Instance.WriteBinFile();
 
         string bin = Directory.GetFiles(folder, "*.bin").Single();
-        Assert.EndsWith("line one\r\n", Log.Instance.DecryptBinaryFile(bin));
+        string text = Log.Instance.DecryptBinaryFile(bin);
+        Assert.EndsWith("line one über\r\n", text);
+        Assert.Equal(2000, text.Split('\n').Count(l => l == "worker line\r")); // lines from concurrent threads all kept
+        Assert.Equal(2000, File.ReadAllLines(Directory.GetFiles(folder, "*.log").Single()).Length);
         Assert.NotEqual(File.ReadAllBytes(bin).Take(8), System.Text.Encoding.ASCII.GetBytes("line one"));
     }
 
