@@ -73,7 +73,7 @@ public class LibraryTests
         string bin = Directory.GetFiles(folder, "*.bin").Single();
         string text = Log.Instance.DecryptBinaryFile(bin);
         Assert.EndsWith("line one über\r\n", text);
-        Assert.Equal(2000, text.Split('\n').Count(l => l == "worker line\r")); // lines from concurrent threads all kept
+        Assert.Equal(2000, System.Text.RegularExpressions.Regex.Matches(text, "worker line\r\n").Count); // concurrent lines all kept
         Assert.Equal(2000, File.ReadAllLines(Directory.GetFiles(folder, "*.log").Single()).Length);
         Assert.NotEqual(File.ReadAllBytes(bin).Take(8), System.Text.Encoding.ASCII.GetBytes("line one"));
     }
