@@ -72,7 +72,7 @@ namespace PMUvis
             ParamDoc doc_new = new ParamDoc();
             for (int i = 0; i < adressIntArray.Length; i++)
             {
-                if (adressIntArray[i] > 255)
+                if (adressIntArray[i] > 255 || adressIntArray[i] < 0)
                 {
                     throw new Exception(GlobalResources.Resources.InvalidAddress);
                 }

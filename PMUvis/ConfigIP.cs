@@ -182,6 +182,9 @@ namespace PMUvis
             this.IPAF_IPAddress.Enabled = false;
             this.IPAF_Subnetmask.Enabled = false;
             Cursor = Cursors.WaitCursor;
+            IPAF_IPAddress_Address = this.IPAF_IPAddress.Address;
+            IPAF_Subnetmask_Address = this.IPAF_Subnetmask.Address;
+            IPAF_Gateway_Address = this.IPAF_Gateway.Address;
 
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += this.SavingWorker_DoWork;
@@ -191,9 +194,9 @@ namespace PMUvis
 
         void SavingWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            Business.Instance.doParameterUpdate(Business.Instance.getIPAddressFromString(410, 0, this.IPAF_IPAddress.Address), true, 72555);
-            Business.Instance.doParameterUpdate(Business.Instance.getIPAddressFromString(411, 0, this.IPAF_Subnetmask.Address), true, 72555);
-            Business.Instance.doParameterUpdate(Business.Instance.getIPAddressFromString(414, 0, this.IPAF_Gateway.Address), true, 72555);
+            Business.Instance.doParameterUpdate(Business.Instance.getIPAddressFromString(410, 0, IPAF_IPAddress_Address), true, 72555);
+            Business.Instance.doParameterUpdate(Business.Instance.getIPAddressFromString(411, 0, IPAF_Subnetmask_Address), true, 72555);
+            Business.Instance.doParameterUpdate(Business.Instance.getIPAddressFromString(414, 0, IPAF_Gateway_Address), true, 72555);
         }
         void SavingWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {

@@ -26,6 +26,7 @@ namespace PMUvis
             configurationForwardMonitor.WorkerReportsProgress = true;
             configurationForwardMonitor.DoWork += new DoWorkEventHandler(configurationForwardMonitor_DoWork);
             configurationForwardMonitor.ProgressChanged += new ProgressChangedEventHandler(configurationForwardMonitor_ProgressChanged);
+            configurationForwardMonitor.RunWorkerCompleted += new RunWorkerCompletedEventHandler(configurationForwardMonitor_RunWorkerCompleted);
         }
 
         private void LoadLocalizedResources()
@@ -124,6 +125,7 @@ namespace PMUvis
             Cursor = Cursors.WaitCursor;
 
             interval = Convert.ToInt32(cbInterval.SelectedItem);
+            dnsIp = IPAF_DnsServer.Address;
 
             #region Schreibvorgang im Hintergrund starten
             BackgroundWorker savingWorker = new BackgroundWorker();
@@ -203,6 +205,15 @@ namespace PMUvis
             tb_status.Text = (string)e.UserState;
         }
 
+        private void configurationForwardMonitor_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, GlobalResources.Branding.ConfigurationTitle,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+            }
+        }
+
         private string ReadConfigurationStatus()
         {
             byte value = Convert.ToByte(Device.Instance.Server.GetParameter(472, 0));
@@ -217,7 +228,7 @@ namespace PMUvis
         {
             bool success = true;
             List<string> ipString = new List<string>();
-            ipString.AddRange(IPAF_DnsServer.Address.Split('.'));
+            ipString.AddRange(dnsIp.Split('.'));
 
             byte[] ip = new byte[4];
             for (int i = 0; i < 4; i++)

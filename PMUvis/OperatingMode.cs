@@ -57,28 +57,32 @@ namespace PMUvis
 		void SendToAllInverters_Click(object sender, EventArgs e)
 		{
 			Cursor = Cursors.WaitCursor;
-
-			// Change value in system settings page
-			ParamDoc paramDoc = new ParamDoc();
-			paramDoc.AddNewChannel(new ParamKanal(1164, 0, operatingMode));
-			Business.Instance.doParameterUpdate(paramDoc, true, 72555);
-
-			// Action
-			string result = Device.Instance.Server.intern_directcall("DORBETEC.PMU_SendReactivePowerSelectSwitch\n");
-			if (result.Contains("true"))
+			try
 			{
-				this.Hide();
-				this.Visible = false;
+				// Change value in system settings page
+				ParamDoc paramDoc = new ParamDoc();
+				paramDoc.AddNewChannel(new ParamKanal(1164, 0, operatingMode));
+				Business.Instance.doParameterUpdate(paramDoc, true, 72555);
 
-				new SendingState().ShowDialog(this);
-				Close();
+				// Action
+				string result = Device.Instance.Server.intern_directcall("DORBETEC.PMU_SendReactivePowerSelectSwitch\n");
+				if (result.Contains("true"))
+				{
+					this.Hide();
+					this.Visible = false;
+
+					new SendingState().ShowDialog(this);
+					Close();
+				}
+				else if (result.Contains("ERROR"))
+				{
+					MessageBox.Show(this, GlobalResources.Resources.TaskNotAccepted, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				}
 			}
-			else if (result.Contains("ERROR"))
+			finally
 			{
-				MessageBox.Show(this, GlobalResources.Resources.TaskNotAccepted, GlobalResources.Branding.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				Cursor = Cursors.Default;
 			}
-
-			Cursor = Cursors.Default;
 		}
 
 		void RbNone_CheckedChanged(object sender, EventArgs e)

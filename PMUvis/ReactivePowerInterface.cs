@@ -254,7 +254,7 @@ namespace PMUvis
         savingWorker.DoWork += new DoWorkEventHandler(this.SavingWorker_DoWork);
         savingWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.SavingWorker_RunWorkerCompleted);
 
-        savingWorker.RunWorkerAsync();
+        savingWorker.RunWorkerAsync(new decimal[] { this.nud_CosPhiFix.Value, this.nudGradient.Value, this.nudUpperCurrent.Value, this.nudLowerCurrent.Value });
     }
 
     private void EnableFormControls(bool enabled)
@@ -269,11 +269,12 @@ namespace PMUvis
     private void SavingWorker_DoWork(object sender, DoWorkEventArgs e)
     {
         ParamDoc doc = new ParamDoc();
+        decimal[] values = (decimal[])e.Argument; // read by StartSaving on the UI thread
 
-        doc.AddNewChannel(new ParamKanal(1238, 0, (int)this.nud_CosPhiFix.Value));
-        doc.AddNewChannel(new ParamKanal(1239, 0, Convert.ToInt16(this.nudGradient.Value)));
-        doc.AddNewChannel(new ParamKanal(1232, 0, Convert.ToInt16(this.nudUpperCurrent.Value * 1000)));
-        doc.AddNewChannel(new ParamKanal(1233, 0, Convert.ToInt16(this.nudLowerCurrent.Value * 1000)));
+        doc.AddNewChannel(new ParamKanal(1238, 0, (int)values[0]));
+        doc.AddNewChannel(new ParamKanal(1239, 0, Convert.ToInt16(values[1])));
+        doc.AddNewChannel(new ParamKanal(1232, 0, Convert.ToInt16(values[2] * 1000)));
+        doc.AddNewChannel(new ParamKanal(1233, 0, Convert.ToInt16(values[3] * 1000)));
 
         Business.Instance.doParameterUpdate(doc, true, 72555);
     }

@@ -150,9 +150,15 @@ namespace PMUvis
                 this.Close();
                 return;
             }
+            if (e.Cancelled)
+            {
+                return;
+            }
             if (this.timeout)
             {
                 MessageBox.Show(this, Resources.TimeoutSendingData, BrandingResources.ConfigurationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                this.tsSending.Text = Resources.TimeoutSendingData;
+                return;
             }
             this.tsSending.Text = Resources.SendingDataCompleted;
             this.sendingCompleted = true;

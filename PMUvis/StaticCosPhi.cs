@@ -114,15 +114,21 @@ namespace PMUvis
             Cursor = Cursors.WaitCursor;
             EnableFormControls(false);
 
-            float staticPhaseShiftValue = (float)nudStaticPhaseShift.Value * 100; //phi = static degree * 100
-            ParamDoc doc = new ParamDoc();
-            doc.AddNewChannel(new ParamKanal(1166, 0, staticPhaseShiftValue));
-            Business.Instance.doParameterUpdate(doc, true, 72555);
-            
-            String retVal = Device.Instance.Server.intern_directcall( "DORBETEC.PMU_SendConstantPhaseAngle\n");
+            String retVal;
+            try
+            {
+                float staticPhaseShiftValue = (float)nudStaticPhaseShift.Value * 100; //phi = static degree * 100
+                ParamDoc doc = new ParamDoc();
+                doc.AddNewChannel(new ParamKanal(1166, 0, staticPhaseShiftValue));
+                Business.Instance.doParameterUpdate(doc, true, 72555);
 
-            Cursor = Cursors.Default;
-            EnableFormControls(true);
+                retVal = Device.Instance.Server.intern_directcall( "DORBETEC.PMU_SendConstantPhaseAngle\n");
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+                EnableFormControls(true);
+            }
 
             if (retVal.Contains("true"))
             {

@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using PMUvis;
 using TitanConnection.USS;
@@ -77,9 +79,14 @@ public class FormsTests
             Find<NumericUpDown>(form, "nudGradient").Value = -12.6m;
             Assert.Equal(251m, Find<NumericUpDown>(form, "nud_CosPhiFix").Value);
             Assert.Equal(-13m, Find<NumericUpDown>(form, "nudGradient").Value);
-            Find<NumericUpDown>(form, "nudUpperCurrent").Value = 18.5m;
+            // typed key by key, not yet committed: Send takes the value on the UI thread, not in its worker
+            NumericUpDown upper = Find<NumericUpDown>(form, "nudUpperCurrent");
+            int uiThread = Thread.CurrentThread.ManagedThreadId, changedOn = 0;
+            upper.ValueChanged += (s, e) => changedOn = Thread.CurrentThread.ManagedThreadId;
+            foreach (string typed in new[] { "1", "18", 18.5m.ToString() }) upper.Controls[1].Text = typed; // its text box
             Find<Button>(form, "buSend").PerformClick();
             WaitWhile(() => !form.IsDisposed); // closes once written
+            Assert.Equal(uiThread, changedOn);
 
             Assert.Equal(251, Convert.ToInt32(pmu.GetValue(1238, 0)));
             Assert.Equal(-13, Convert.ToInt32(pmu.GetValue(1239, 0)));
@@ -134,6 +141,14 @@ public class FormsTests
             form.Show();
             AssertSendingResult(SendAndFollow(form, "SendToAllInvertersButton_Click"));
             Assert.Equal(1250, Convert.ToInt32(pmu.GetValue(1166, 0)));
+
+            // a send that fails (connection lost) gives the controls and the cursor back
+            form = new StaticCosPhi();
+            pmu.Stop();
+            Assert.Throws<TargetInvocationException>(() => Call(form, "SendToAllInvertersButton_Click", null, EventArgs.Empty));
+            Assert.True(Find<Button>(form, "sendToAllInvertersButton").Enabled);
+            Assert.Equal(Cursors.Default, form.Cursor);
+            form.Dispose();
         });
     }
 
@@ -150,6 +165,23 @@ public class FormsTests
             Find<RadioButton>(form, "rbPowerCharacteristic").Checked = true;
             SendAndFollow(form, "SendToAllInverters_Click");
             Assert.Equal(3, Convert.ToInt32(pmu.GetValue(1164, 0)));
+
+            // SendingState closed while the inverters are pending: warned, not reported as completed
+            Device.Instance.Server.intern_directcall("DORBETEC.PMU_SendReactivePowerSelectSwitch\n");
+            SendingState pending = new SendingState();
+            pending.Show();
+            Assert.Equal(1, ClosingMessageBoxes(() => pending.Close()));
+            WaitWhile(() => ((BackgroundWorker)Get(pending, "responseWorker")).IsBusy);
+            Assert.False((bool)Get(pending, "sendingCompleted"));
+            Assert.NotEqual(PMUvis.GlobalResources.Resources.SendingDataCompleted, ((ToolStripStatusLabel)Get(pending, "tsSending")).Text);
+
+            // a send that fails (connection lost) gives the cursor back
+            form = new OperatingMode();
+            form.Show();
+            pmu.Stop();
+            Assert.Throws<TargetInvocationException>(() => Call(form, "SendToAllInverters_Click", null, EventArgs.Empty));
+            Assert.Equal(Cursors.Default, form.Cursor);
+            form.Close();
         });
     }
 
@@ -165,14 +197,14 @@ public class FormsTests
             Assert.Equal("192.168.0.1", (string)Get(form, "dnsIp"));
 
             interval.SelectedItem = "60";
-            form.GetType().GetField("interval", Private).SetValue(form, Convert.ToInt32(interval.SelectedItem));
-            Find<IPAdressField>(form, "IPAF_DnsServer").Address = "10.0.0.53";
+            form.GetType().GetField("interval", Private).SetValue(form, Convert.ToInt32(interval.SelectedItem)); // as StartSaving
+            form.GetType().GetField("dnsIp", Private).SetValue(form, "10.0.0.53");
             Call(form, "SavingWorker_DoWork", null, null);
             Assert.Equal(3600, Convert.ToInt32(pmu.GetValue(1212, 0)));
             Assert.Equal(new[] { 10, 0, 0, 53 }, Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => Convert.ToInt32(pmu.GetValue(416, i))));
 
             // an invalid DNS address fails the save (its warning instead of the success message), nothing written
-            Find<IPAdressField>(form, "IPAF_DnsServer").Address = "10.0.0.300";
+            form.GetType().GetField("dnsIp", Private).SetValue(form, "10.0.0.300");
             Exception error = null;
             ClosingMessageBoxes(() => error = Record.Exception(() => Call(form, "SavingWorker_DoWork", null, null)));
             Assert.Equal(PMUvis.GlobalResources.Resources.InvalidIPAddressValue, error?.InnerException.Message);
@@ -180,7 +212,13 @@ public class FormsTests
 
             Call(form, "sendConfigWorker_DoWork", null, null);
             Assert.Equal(1, Convert.ToInt32(pmu.GetValue(472, 0)));
-            form.Dispose();
+
+            // the forwarding monitor started on load shows a failed read (connection lost), not stopping silently
+            form.Show();
+            WaitWhile(() => !Find<Button>(form, "bu_Save").Enabled);
+            pmu.Stop();
+            Assert.Equal(1, ClosingMessageBoxes(() => WaitWhile(() => ((BackgroundWorker)Get(form, "configurationForwardMonitor")).IsBusy)));
+            form.Close();
         });
     }
 

@@ -113,6 +113,8 @@ public class PMUvisTests
     {
         Exception e = Assert.ThrowsAny<Exception>(() => Business.Instance.getIPAddressFromString(410, 0, "192.168.0.256"));
         Assert.Equal(Resources.InvalidAddress, e.Message);
+        e = Assert.ThrowsAny<Exception>(() => Business.Instance.getIPAddressFromString(410, 0, "192.168.-1.1"));
+        Assert.Equal(Resources.InvalidAddress, e.Message);
 
         ParamDoc doc = Business.Instance.getIPAddressFromString(411, 0, "255.255.255.0");
         ParamKanal last = (ParamKanal)doc.GetDocData().GetKanaele()[3];

@@ -71,9 +71,10 @@ static class TestDevice
         }
     }
 
-    // Runs action; a modal MessageBox it shows on this thread is closed after a moment.
-    public static void ClosingMessageBoxes(Action action)
+    // Runs action; a modal MessageBox it shows on this thread is closed after a moment. Returns how many were closed.
+    public static int ClosingMessageBoxes(Action action)
     {
+        int closed = 0;
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
         timer.Tick += (s, e) =>
         {
@@ -81,6 +82,7 @@ static class TestDevice
             {
                 if (open.Modal)
                 {
+                    closed++;
                     open.Close();
                     break;
                 }
@@ -95,6 +97,7 @@ static class TestDevice
         {
             timer.Stop();
         }
+        return closed;
     }
 
     public static void WaitWhile(Func<bool> condition)
